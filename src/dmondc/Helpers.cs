@@ -1,0 +1,18 @@
+using System.IO.Ports;
+using System.Windows.Forms;
+
+using Util;
+
+using static obvilor.Logger;
+
+#nullable enable
+namespace dmondc
+{
+    /// <summary>
+    /// Contains extended controls
+    /// </summary>
+    public static class Helpers
+    {
+    }
+}
+#nullable restore
