@@ -119,7 +119,7 @@ namespace obvilor.Tabs
                     {
                         mUidFrame = frame as UidFrame;
                         UInt32 actKey = ActivationFrame.CalcActivationKey(mUidFrame.STM32DevUID, mUidFrame.SIMComIMEI, binId);
-                        byte[] rspPkt = ActivationFrame.Create(binId, func, actKey).ToBytes();
+                        byte[] rspPkt = MuxProtocol.ToPacket(ActivationFrame.Create(binId, func, actKey));
                         stream.Write(rspPkt, 0, rspPkt.Length);
                     }
                     else if (IdentFrame.frameId == frame.FrameId)
