@@ -22,7 +22,7 @@ namespace Custome_UC {
         #endregion
 
         #region Private Variables
-        private NumberFormat mNumberFormat = NumberFormat.Text;
+        private Custome_UC.NumberFormat mNumberFormat = Custome_UC.NumberFormat.Text;
         private bool mFraction = false;
         private double mLowerLimit = 0.0;
         private double mUpperLimit = 1.0;
@@ -44,7 +44,7 @@ namespace Custome_UC {
         /// <summary>
         /// Get or set number format
         /// </summary>
-        public NumberFormat Format {
+        public Custome_UC.NumberFormat Format {
             get { return mNumberFormat; }
             set { if (mNumberFormat != value) mNumberFormat = value; }
         }             
@@ -67,7 +67,7 @@ namespace Custome_UC {
         /// </summary>
         public bool Fractional {
             get { return mFraction; }
-            set { if (mFraction != value) if (mNumberFormat == NumberFormat.Decimal) mFraction = value; }
+            set { if (mFraction != value) if (mNumberFormat == Custome_UC.NumberFormat.Decimal) mFraction = value; }
         }
         #endregion
 
@@ -79,14 +79,14 @@ namespace Custome_UC {
             get { return base.Text; }
             set {
                 switch (mNumberFormat) {
-                    case NumberFormat.Text:
+                    case Custome_UC.NumberFormat.Text:
                         base.Text = value;
                         break;
-                    case NumberFormat.Decimal:
+                    case Custome_UC.NumberFormat.Decimal:
                         if( CheckDecimal(value) < 0 )
                             base.Text = value;
                         break;
-                    case NumberFormat.Hexadecimal:
+                    case Custome_UC.NumberFormat.Hexadecimal:
                         if( CheckHexadecimal(value) < 0 )
                             base.Text = value;
                         break;
@@ -99,12 +99,12 @@ namespace Custome_UC {
         /// </summary>
         private void OnKeyPress(object sender, KeyPressEventArgs e) {
             switch (mNumberFormat) {
-                case NumberFormat.Text:
+                case Custome_UC.NumberFormat.Text:
                     break;
-                case NumberFormat.Decimal:
+                case Custome_UC.NumberFormat.Decimal:
                     KeyPressDecimal(e);
                     break;
-                case NumberFormat.Hexadecimal:
+                case Custome_UC.NumberFormat.Hexadecimal:
                     KeyPressHexadecimal(e);
                     break;
             }

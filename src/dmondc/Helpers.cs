@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Util;
 
-using static obvilor.Logger;
 
 #nullable enable
 namespace dmondc

@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using Network;
 using Protocol.Frame.Mid;
 
 namespace obvilor
@@ -84,7 +83,7 @@ namespace obvilor
                 try
                 {
                     // Запрос на подключение
-                    MidFrame frm = IdentMidFrame.Create(Model.Instance.Config.UpdateService._jId.GetBytes());
+                    MidFrame frm = IdentMidFrame.Create(Model.Instance.Config.UpdateService._jId.GetBytes(), 4096);
                     byte[] rsp = protocol.ToPacket(frm);
                     netStream.Write(rsp, 0, rsp.Length);
                     waitHandler.WaitOne(6000);

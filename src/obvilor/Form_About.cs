@@ -59,7 +59,7 @@ namespace obvilor
                 this.mCtlDescriptionVersionLink.Visible = (versionController.ActualGSMConfigVersion != null) && !string.IsNullOrEmpty(linkDescription);
                 // The service rows are shown only for the DeviceServicePrirotec type; any other
                 // type hides them and moves the firmware rows up.
-                if (Model.Instance.Config.DsType != Config.DevServiceType.DeviceServicePrirotec)
+                if (Model.Instance.Config.DsType != (byte)JsonCfg._DsType.Promodem)
                 {
                     SetPositionControlDsTypeAny();
                 }

@@ -394,6 +394,19 @@ namespace obvilor
             AutoModem_2IP= 0x03,
             AutoModem    = 0x04,
         }
+
+        /// <summary> ConnectingRule.Type </summary>
+        public static class Connector
+        {
+            public const byte Socket = 0x00;
+            public const byte Serial = 0x01;
+        }
+
+        /// <summary> ConnectingRule.Protocol </summary>
+        public static class ProtocolType
+        {
+            public const byte Mdm = 0x01;
+        }
       #endregion TYPES
     }
 }

@@ -9,7 +9,7 @@ using Process = System.Diagnostics.Process;
 using System.Drawing;
 using System.Net;
 using System.Text;
-using obvilor.Tabs.TabModemList;
+using static obvilor.Tabs.TabModemList;
 using System.Collections.Generic;
 using obvilor.Tabs;
 using System.Linq;
@@ -301,9 +301,9 @@ namespace obvilor
             model.UpdateDsBscNextPortFree();
             model.UpdateDsAddNextPortFree();
 
-            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsNoPromodem;
-            mCtlDispSoftPortGroupLabelBasic.Text = DenotationParameters.Title2RS1NoPromodem;
-            mCtlDispSoftPortGroupLabelAdd.Text = DenotationParameters.Title2RS2NoPromodem;
+            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsNoPrirotec;
+            mCtlDispSoftPortGroupLabelBasic.Text = DenotationParameters.Title2RS1NoPrirotec;
+            mCtlDispSoftPortGroupLabelAdd.Text = DenotationParameters.Title2RS2NoPrirotec;
             mCtlDispSoftPortGroupLabelBasic.Left = mCtlDispSoftPortBasicVal.Left + (mCtlDispSoftPortBasicVal.Width / 2) - (mCtlDispSoftPortGroupLabelBasic.Width / 2);
 
             mCtlDispSoftPortGroup.Visible = true;
@@ -352,9 +352,9 @@ namespace obvilor
 
             List<int> servicesPortsBusy = model.GetServicesPortsBusy();
 
-            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsPromodem;
-            mCtlDispSoftPortGroupLabelBasic.Text = DenotationParameters.Title2RS1Promodem;
-            mCtlDispSoftPortGroupLabelAdd.Text = DenotationParameters.Title2RS2Promodem;
+            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsPrirotec;
+            mCtlDispSoftPortGroupLabelBasic.Text = DenotationParameters.Title2RS1Prirotec;
+            mCtlDispSoftPortGroupLabelAdd.Text = DenotationParameters.Title2RS2Prirotec;
             mCtlDispSoftPortGroupLabelBasic.Left = mCtlDispSoftPortBasicVal.Left + (mCtlDispSoftPortBasicVal.Width / 2) - (mCtlDispSoftPortGroupLabelBasic.Width / 2);
 
             mCtlDispSoftPortGroup.Visible = true;
@@ -434,7 +434,7 @@ namespace obvilor
 
             List<int> servicesPortsBusy = model.GetServicesPortsBusy();
 
-            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsPromodem;
+            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsPrirotec;
             mCtlDispSoftPortGroupLabelBasic.Text = DenotationParameters.Title1RS1ModemSettingsLogger;
             mCtlDispSoftPortGroupLabelAdd.Text = DenotationParameters.Title1RS2ModemSettingsLogger;
             mCtlDispSoftPortGroupLabelBasic.Left = mCtlDispSoftPortBasicVal.Left + (mCtlDispSoftPortBasicVal.Width / 2) - (mCtlDispSoftPortGroupLabelBasic.Width / 2);
@@ -493,7 +493,7 @@ namespace obvilor
 
             List<int> servicesPortsBusy = model.GetServicesPortsBusy();
 
-            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsPromodem;
+            mCtlDispSoftPortGroupLabel.Text = DenotationParameters.Title1ModemSettingsPrirotec;
             mCtlDispSoftPortGroup.Visible = true;
             mCtlDispSoftPortGroupLabelBasic.Visible = false;
             mCtlDispSoftPortBasicVal.Visible = true;

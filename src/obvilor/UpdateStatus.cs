@@ -57,7 +57,15 @@ namespace obvilor
             /// <summary>
             /// Нет сигнала
             /// </summary>
-            NoFrameDetected
+            NoFrameDetected,
+            /// <summary>
+            /// Порт шлюза занят
+            /// </summary>
+            Bsy,
+            /// <summary>
+            /// Нет ответа
+            /// </summary>
+            NoAnswer
         }
         /// <summary>
         /// Состояния обновления

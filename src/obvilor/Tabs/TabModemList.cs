@@ -1,4 +1,4 @@
-using JsonCfg;
+using static obvilor.JsonCfg;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -93,7 +93,7 @@ namespace obvilor.Tabs
         }
         public void PartyLoadConfig()
         {
-            JsonCfg.Config cfg = Model.Instance.Config;
+            JsonCfg cfg = Model.Instance.Config;
 
             DsTypeOrSystemTypeChanged();
 
@@ -255,7 +255,7 @@ namespace obvilor.Tabs
                             // A modem stuck in any step from Clock to Commit for 4 minutes or more
                             // is marked Wait. Its timestamp is renewed, so the next mark comes no
                             // sooner than 4 minutes later.
-                            if (mdmCfg.UpStatus.state >= UpdateStatus.State.Clock && mdmCfg.UpStatus.state <= UpdateStatus.State.Commit
+                            if (mdmCfg.UpStatus.state >= UpdateStatus.State.Notify && mdmCfg.UpStatus.state <= UpdateStatus.State.Confirm
                                 && (now - mdmCfg.UpStatus.ts).TotalMinutes >= 4)
                             {
                                 countChanged++;
@@ -286,7 +286,7 @@ namespace obvilor.Tabs
                 bool redraw = false;
                 ConnectorToDs.ResultData res = ConnectorToDs.Connect(SvcNumForConnectStatus);
 
-                if (res.connectResult == ConnectorToDs.ConnectResult.OK && res.data != null)
+                if (res.connectResult == ConnectorToDs.RemoteConnectResult.Ok && res.data != null)
                 {
                     // The whole snapshot is replaced, never merged, so a modem missing from this
                     // poll reads as "not listening".
@@ -387,7 +387,7 @@ namespace obvilor.Tabs
         private void RenewModemItemsViewInternal(bool needInvalidate, bool needClear)
         {
             Model model = Model.Instance;
-            Config cfg = Model.Instance.Config;
+            JsonCfg cfg = Model.Instance.Config;
 
             // The top visible index is captured before any change so the scroll position can be
             // restored afterwards.
@@ -544,7 +544,7 @@ namespace obvilor.Tabs
         public void UpdatersStatus()
         {
             Model model = Model.Instance;
-            JsonCfg.Config cfg = Model.Instance.Config;
+            JsonCfg cfg = Model.Instance.Config;
 
             foreach (JsonModemCfg mdmCfg in model.ModemList.Values)
             {
@@ -635,7 +635,7 @@ namespace obvilor.Tabs
                 if (ViewConnectStatus)
                 {
                     ConnectStatus cs = null;
-                    JsonCfg.Config cfg = Model.Instance.Config;
+                    JsonCfg cfg = Model.Instance.Config;
                     if (cfg.AutoModem_2IP())
                     {
                         if (cfg.DsbEn)
@@ -921,7 +921,7 @@ namespace obvilor.Tabs
 
             // The JSON round trip gives a deep copy, so changes in the clone form do not touch the
             // original modem.
-            var newMdm = JsonCfg.Serializer.JsonDeserialize<JsonModemCfg>(JsonCfg.Serializer.JsonSerialize(mdmCfg));
+            var newMdm = Serializer.JsonDeserialize<JsonModemCfg>(Serializer.JsonSerialize(mdmCfg));
             ModemSettingsFormShow(newMdm, newMdm.ModemType, TypeModemSettings.Clone);
         }
         ModemSettingsForm mMdmSettingsForm;
@@ -1085,7 +1085,7 @@ namespace obvilor.Tabs
                 var cr = Color.Black;
                 if (mdm.UpStatus.result != UpdateStatus.Result.Ok) cr = Color.Red; else
                 {
-                    cr = mdm.UpStatus.state >= UpdateStatus.State.Clock && mdm.UpStatus.state <= UpdateStatus.State.Commit ? Color.Yellow : mdm.UpStatus.state == UpdateStatus.State.Complete ? Color.Green : Color.Black;
+                    cr = mdm.UpStatus.state >= UpdateStatus.State.Notify && mdm.UpStatus.state <= UpdateStatus.State.Confirm ? Color.Yellow : mdm.UpStatus.state == UpdateStatus.State.Complete ? Color.Green : Color.Black;
                 }
                 var riStatus = new Rectangle(x1s + ri.X + 2, ri.Y + 2, hh1 / lwip.cntChannel - 4, hh1 / lwip.cntChannel - 4);
                 e.Graphics.FillRectangle(new SolidBrush(cr), riStatus);
@@ -1425,7 +1425,7 @@ namespace obvilor.Tabs
                     }
                     else
                     {
-                        newConnStatus = connStatus.connected ? ConnStatus.Connected : ConnStatus.Disconnected;
+                        newConnStatus = connStatus.connected ? ConnStatus.Established : ConnStatus.Closed;
                     }
 
                     if (mdmCfg.bDiagnostic)
@@ -1434,13 +1434,13 @@ namespace obvilor.Tabs
                         {
                             if (mdmCfg.Events == null)
                             {
-                                mdmCfg.Events = new List<JsonCfg.Events>();
+                                mdmCfg.Events = new List<Events>();
                             }
                             // The list is locked because PrintModemEvents drains it from its own
                             // timer thread.
                             lock (mdmCfg.Events)
                             {
-                                mdmCfg.Events.Add(new JsonCfg.Events() { Tm = curTime, Port = lwip.ports[i], Status = newConnStatus });
+                                mdmCfg.Events.Add(new Events() { Tm = curTime, Port = lwip.ports[i], Status = newConnStatus });
                             }
                         }
                     }
@@ -1803,7 +1803,7 @@ namespace obvilor.Tabs
         private IEnumerable<JsonModemCfg> GetFilteredSortedModem()
         {
             Model model = Model.Instance;
-            JsonCfg.Config cfg = Model.Instance.Config;
+            JsonCfg cfg = Model.Instance.Config;
 
             var filteredModems = model.ModemList.Values.Where(x => PrintModemFiltered(x));
             var orderedModems = ViewModemOrdered(filteredModems);

@@ -73,7 +73,7 @@ namespace obvilor.Tabs
         /// </summary>
         void mCtlConrDsb_ConnectiorSettingsChanged(object sender, ReadOnlyEventArgs<ConnectorSettings.ConnectiorSettings_> e)
         {
-            if (Model.Instance.Config.DsType != JsonCfg.Type.Inverter) return;
+            if (Model.Instance.Config.DsType != (byte)JsonCfg._DsType.Promodem) return;
             if (mConnectiorSettingsChanging) return;
             mConnectiorSettingsChanging = true;
             // A change of connector type (serial or socket) asks for both services' modem ports to
@@ -238,7 +238,7 @@ namespace obvilor.Tabs
         {
             // The gateway column and the reserve-provider option of the connector panel are shown
             // only for the Inverter system type.
-            bool rsvProvider = config.SystemType == JsonCfg.Type.Inverter;
+            bool rsvProvider = config.SystemType == (byte)JsonCfg._SystemType.Callback;
             mCtlGatwayDsa.Visible = rsvProvider;
             mCtlGatwayDsa.Enabled = mCtlDsaLabel.Enabled = mCtlBasicDsa.Enabled = mCtlDsaUpdatePanel.Enabled = config.DsaEn;
             mCtlConrDsa.Enabled = config.DsaEn;
@@ -249,13 +249,13 @@ namespace obvilor.Tabs
             mCtlDsaUpdateIp.Text = config.DataServiceAdd.IpCtl;
             mCtlDsaUpdatePort.Text = config.DataServiceAdd.PortCtl.ToString();
             // Диагностика
-            mCtlDiagConDsa.Enabled = config.DsType == JsonCfg.Type.Inverter && config.DsaEn;
+            mCtlDiagConDsa.Enabled = config.DsType == (byte)JsonCfg._DsType.Promodem && config.DsaEn;
             mCtlDiagConDsa.Checked = mCtlDiagConDsa.Enabled && config.DataServiceAdd.DiagConnectStatus;
         }
 
         void DsbLoadConfig(JsonCfg config, List<UnvisibleControls> unvisibleControls, List<DisableControls> disableControls)
         {
-            bool rsvProvider = config.SystemType == JsonCfg.Type.Inverter;
+            bool rsvProvider = config.SystemType == (byte)JsonCfg._SystemType.Callback;
             mCtlGatwayDsb.Enabled = mCtlDsbLabel.Enabled = mCtlBasicDsb.Enabled = mCtlConrDsb.Enabled = config.DsbEn;
             mCtlBasicDsb.LoadConfig(config.SS, ref config.DataService, unvisibleControls, disableControls);
             mCtlGatwayDsb.Visible = rsvProvider;
@@ -267,7 +267,7 @@ namespace obvilor.Tabs
             // the stored port unchanged when the field is empty.
             mCtlDsbUpdatePort.Text = config.DataService.PortCtl != 0 ? config.DataService.PortCtl.ToString() : "";
             // Диагностика
-            mCtlDiagConDsb.Enabled = config.DsType == JsonCfg.Type.Inverter;
+            mCtlDiagConDsb.Enabled = config.DsType == (byte)JsonCfg._DsType.Promodem;
             mCtlDiagConDsb.Checked = mCtlDiagConDsb.Enabled && config.DataService.DiagConnectStatus;
         }
 
@@ -279,11 +279,11 @@ namespace obvilor.Tabs
         private static List<DisableControls> GetDisableControlsDs(JsonCfg config)
         {
             var disableControlsDs = new List<DisableControls>();
-            if (config.DsType == JsonCfg.Type.Inverter || config.DsType == JsonCfg.Type.LoggerSwitch)
+            if (config.DsType == (byte)JsonCfg._DsType.Promodem || config.DsType == (byte)JsonCfg._DsType.UserNoneAuthentication)
             {
                 disableControlsDs.Add(DisableControls.IsolatedPortEn);
             }
-            if (config.DsType != JsonCfg.Type.Inverter && Model.Instance.ModemList.Count > 0)
+            if (config.DsType != (byte)JsonCfg._DsType.Promodem && Model.Instance.ModemList.Count > 0)
             {
                 disableControlsDs.Add(DisableControls.IsolatedPort);
             }
@@ -291,7 +291,7 @@ namespace obvilor.Tabs
             {
                 disableControlsDs.Add(DisableControls.BegPort);
             }
-            if (config.DsType == JsonCfg.Type.LoggerSwitch)
+            if (config.DsType == (byte)JsonCfg._DsType.UserNoneAuthentication)
             {
                 disableControlsDs.Add(DisableControls.DsId);
             }
@@ -318,7 +318,7 @@ namespace obvilor.Tabs
                 unvisibleControlsDs.Add(UnvisibleControls.IsolatedPortEn);
                 return unvisibleControlsDs;
             }
-            if (config.SystemType == JsonCfg.Type.Client) // Клиент GSM-шлюза
+            if (config.SystemType == (byte)JsonCfg._SystemType.Server) // Клиент GSM-шлюза
             {
                 unvisibleControlsDs.Add(UnvisibleControls.IP);
                 unvisibleControlsDs.Add(UnvisibleControls.Port);
@@ -332,7 +332,7 @@ namespace obvilor.Tabs
                     unvisibleControlsDs.Add(UnvisibleControls.IPReserve);
                 }
             }
-            if (config.DsType != JsonCfg.Type.Inverter) // Не инвертор
+            if (config.DsType != (byte)JsonCfg._DsType.Promodem) // Не инвертор
             {
                 unvisibleControlsDs.Add(UnvisibleControls.SerialPort);
                 unvisibleControlsDs.Add(UnvisibleControls.ConnectionPanel);
@@ -552,7 +552,7 @@ namespace obvilor.Tabs
             XmlElement eleRoot = xmlDoc.CreateElement("config");
             eleRoot.SetAttribute("ver", "1");
             xmlDoc.AppendChild(eleRoot);
-            if (commonCfg.SystemType == JsonCfg.Type.Inverter) // Инвертор
+            if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Callback) // Инвертор
             {
                 AddItemSwitchModem(add, commonCfg, xmlDoc, eleRoot);
                 AddItemSwitchIdent(add, "IP_common", onlyDsbId: false, commonCfg: commonCfg, doc: xmlDoc, el_config: eleRoot);
@@ -572,7 +572,7 @@ namespace obvilor.Tabs
             {
                 AddItemSwitchIdent(false, "IP_common", onlyDsbId: true, commonCfg: commonCfg, doc: xmlDoc, el_config: eleRoot);
             }
-            else if (commonCfg.SystemType != JsonCfg.Type.Client) // Результат зависит от add. См. AddItemSwitchIdent
+            else if (commonCfg.SystemType != (byte)JsonCfg._SystemType.Server) // Результат зависит от add. См. AddItemSwitchIdent
             {
                 AddItemSwitchIdent(add, "IP_common", onlyDsbId: false, commonCfg: commonCfg, doc: xmlDoc, el_config: eleRoot);
             }
@@ -642,7 +642,7 @@ namespace obvilor.Tabs
             JsonCfg.Service svcCfg = add ? commonCfg.DataServiceAdd : commonCfg.DataService;
             XmlElement el_item_switch_ident = doc.CreateElement("item_switch_ident");
             el_item_switch_ident.SetAttribute("name", switch_name);
-            if (commonCfg.SystemType == JsonCfg.Type.Inverter) el_item_switch_ident.SetAttribute("loopback", "0");
+            if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Callback) el_item_switch_ident.SetAttribute("loopback", "0");
             el_config.AppendChild(el_item_switch_ident);
             XmlElement el_supplier_link_0 = doc.CreateElement("supplier");
             el_supplier_link_0.SetAttribute("link", "0");
@@ -704,17 +704,17 @@ namespace obvilor.Tabs
                 if (j == 0)
                 {
                     el_modem_link.SetAttribute("ident", modemMobilePort);
-                    if (commonCfg.SystemType == JsonCfg.Type.Client) // Клиент GSM-шлюза
+                    if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Server) // Клиент GSM-шлюза
                     {
                         if (!connectingRule.OpenRuleEn) el_modem_link.SetAttribute("relation", "1,2");
                     }
-                    else if (commonCfg.SystemType == JsonCfg.Type.Inverter) el_modem_link.SetAttribute("relation", "1");
+                    else if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Callback) el_modem_link.SetAttribute("relation", "1");
                 }
                 else
                 {
                     if (connectingRule.Type == JsonCfg.Connector.Socket)
                     {
-                        if (commonCfg.SystemType == JsonCfg.Type.Modem || commonCfg.SystemType == JsonCfg.Type.Inverter)
+                        if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Client || commonCfg.SystemType == (byte)JsonCfg._SystemType.Callback)
                         {
                             if (!connectingRule.OpenRuleEn) el_modem_link.SetAttribute("relation", "0");
                         }
@@ -723,14 +723,14 @@ namespace obvilor.Tabs
                 el_modem.AppendChild(el_modem_link);
                 if (j == 0)
                 {
-                    if (commonCfg.SystemType == JsonCfg.Type.Modem) // Модем
+                    if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Client) // Модем
                     {
                         XmlElement el_modem_link_to_svc = doc.CreateElement("connector_switch_ref");
                         el_modem_link_to_svc.SetAttribute("switch_name", switch_name);
                         el_modem_link_to_svc.SetAttribute("ident", modemMobilePort);
                         el_modem_link.AppendChild(el_modem_link_to_svc);
                     }
-                    else if (commonCfg.SystemType == JsonCfg.Type.Client) // Клиент GSM-шлюза
+                    else if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Server) // Клиент GSM-шлюза
                     {
                         XmlElement el_connector_socket = doc.CreateElement("connector_socket");
                         el_connector_socket.SetAttribute("role", "client");
@@ -743,7 +743,7 @@ namespace obvilor.Tabs
                         if (svcCfg.NoDataTOEn) el_connector_socket.SetAttribute("inactivity", (svcCfg.NoDataTO * 60 + 30).ToString());
                         el_modem_link.AppendChild(el_connector_socket);
                     }
-                    else if (commonCfg.SystemType == JsonCfg.Type.Inverter) // Инвертор
+                    else if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Callback) // Инвертор
                     {
                         XmlElement el_modem_link_to_svc = doc.CreateElement("connector_switch_ref");
                         el_modem_link_to_svc.SetAttribute("switch_name", switch_name);
@@ -768,7 +768,7 @@ namespace obvilor.Tabs
                     el_modem_link_to_svc.SetAttribute("role", connectingRule.SockRole == 0 ? "client" : "server");
                     el_modem_link_to_svc.SetAttribute("ip", connectingRule.SockRole == 0 ? connectingRule.SockIp : "0.0.0.0");
                     el_modem_link_to_svc.SetAttribute("port", linkPorts[j - 1].ToString());
-                    if (commonCfg.SystemType == JsonCfg.Type.Modem || commonCfg.SystemType == JsonCfg.Type.Inverter)
+                    if (commonCfg.SystemType == (byte)JsonCfg._SystemType.Client || commonCfg.SystemType == (byte)JsonCfg._SystemType.Callback)
                     {
                         if (!connectingRule.OpenRuleEn) el_modem_link_to_svc.SetAttribute("disconnect", "1");
                     }

@@ -14,7 +14,6 @@ using Protocol.Frame;
 using Protocol.Frame.Mux;
 using Util;
 using Util.Crypt;
-using Util.PCSComp;
 
 namespace obvilor.Tabs.TabModemListControls
 {

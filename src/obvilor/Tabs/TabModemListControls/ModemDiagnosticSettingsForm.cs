@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using JsonCfg;
+using static obvilor.JsonCfg;
 
 namespace obvilor.Tabs.TabModemListControls
 {

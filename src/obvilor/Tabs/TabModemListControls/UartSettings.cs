@@ -4,8 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Util;
-using JsonModemCfg = obvilor.JsonModemConfig.Modem;
-using static obvilor.JsonModemConfig.Modem;
+using JsonModemCfg = obvilor.JsonModemCfg;
+using static obvilor.JsonModemCfg;
 
 #nullable enable
 namespace obvilor.Tabs.TabModemListControls
@@ -76,7 +76,7 @@ namespace obvilor.Tabs.TabModemListControls
         /// Applies configuration to <paramref name="config"/>
         /// </summary>
         /// <param name="config">Configuration structure</param>
-        /// <seealso cref="obvilor.JsonModemConfig.Modem.uart"/>
+        /// <seealso cref="obvilor.JsonModemCfg.uart"/>
         public void ApplyConfig(ref uart config)
         {
             // The parse calls throw if a list is blank; LoadConfig or the constructor must have

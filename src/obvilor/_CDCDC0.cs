@@ -1,0 +1,19 @@
+#nullable enable
+namespace obvilor
+{
+    /// <summary>
+    /// Класс устройства: первая цифра ID модема
+    /// </summary>
+    public enum _CDCDC0
+    {
+        /// <summary>
+        /// Простой модем
+        /// </summary>
+        SimpleModem = 0x1,
+        /// <summary>
+        /// Логгер
+        /// </summary>
+        _Logger = 0x2
+    };
+}
+#nullable restore

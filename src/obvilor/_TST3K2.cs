@@ -1,0 +1,19 @@
+#nullable enable
+namespace obvilor
+{
+    /// <summary>
+    /// Исполнение: третья цифра ID модема, от _Test до _3
+    /// </summary>
+    public enum _TST3K2
+    {
+        /// <summary>
+        /// Тестовое
+        /// </summary>
+        _Test = 0x0,
+        /// <summary>
+        /// Третье, последнее допустимое
+        /// </summary>
+        _3 = 0x3
+    };
+}
+#nullable restore
