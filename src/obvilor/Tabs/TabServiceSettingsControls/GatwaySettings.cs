@@ -27,8 +27,8 @@ namespace obvilor.Tabs.TabServiceSettingsControls
                 mCtlSerialPort.Items.Add(config.PortName);
                 mCtlSerialPort.Text = config.PortName;
             }
-            mCtlTel.Text = config.Tel;
-            mCtlTelRsv.Text = config.TelRsv;
+            mCtlTel.Text = config.Tel ?? "";
+            mCtlTelRsv.Text = config.TelRsv ?? "";
 
             mCtlSerialPort.Visible = !unvisibleControls.Contains(TabServiceSettings.UnvisibleControls.SerialPort);
         }
