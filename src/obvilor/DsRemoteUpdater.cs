@@ -67,7 +67,7 @@ namespace obvilor
                        {
                            int readed = -1;
                            try { readed = netStream.Read(readBuf, 0, readBuf.Length); }
-                           catch { err = DsUpdateResult.IOErr; return; }
+                           catch { if (err == DsUpdateResult.Ok) err = DsUpdateResult.IOErr; return; }
                            MidFrame[] fds = protocol.Analyze(readBuf, readed);
                            if (fds == null || fds.Length == 0) continue;
                            lock (frames)
@@ -124,8 +124,10 @@ namespace obvilor
                     }
                 }
                 catch { }
+                // Закрытие обрывает чтение исключением: результат берём до закрытия
+                DsUpdateResult rtn = err;
                 client.Close();
-                return err;
+                return rtn;
             }
         }        
     }       

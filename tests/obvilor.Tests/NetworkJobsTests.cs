@@ -1,0 +1,204 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using obvilor.Tabs;
+using obvilor.Tabs.TabModemListControls;
+using Xunit;
+
+namespace obvilor.Tests
+{
+    public class NetworkJobsTests
+    {
+        // A stand-in from stubs/bin run under Mono; the data service is waited for until it listens.
+        sealed class StandIn : IDisposable
+        {
+            public readonly Process P;
+
+            public StandIn(string name, params object[] args)
+            {
+                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "stubs")))
+                    dir = dir.Parent;
+                string exe = Path.Combine(dir.FullName, "stubs", "bin", name + ".exe");
+                P = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {string.Join(" ", args)}") { UseShellExecute = false, RedirectStandardOutput = true });
+                if (name == "DataService")
+                    P.StandardOutput.ReadLine();
+            }
+
+            public void Dispose()
+            {
+                if (!P.HasExited)
+                    P.Kill();
+                P.Dispose();
+            }
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        static JsonCfg NewConfig()
+        {
+            var cfg = new JsonCfg();
+            cfg.InitDefault();
+            cfg.DataService.PortCtl = (ushort)FreePort();
+            Model.Instance.Config = cfg;
+            return cfg;
+        }
+
+        [Fact]
+        public void ConnectionStatusComesFromTheDataService()
+        {
+            using (new ScratchDir())
+            {
+                var cfg = NewConfig();
+                Assert.Equal(ConnectorToDs.RemoteConnectResult.ConnectingErr, ConnectorToDs.Connect(0).connectResult);
+
+                File.WriteAllText("status.txt", "2000400000100451 30001 1 4 30002 0\n2000400000200452 30003 0 0\n");
+                using (new StandIn("DataService", cfg.DataService.PortCtl, cfg.DataService.Id, "status.txt", "got.xml"))
+                {
+                    var res = ConnectorToDs.Connect(0);
+                    Assert.Equal(ConnectorToDs.RemoteConnectResult.Ok, res.connectResult);
+                    Assert.Equal(new[] { "0 2000400000100451 30001 True 4", "1 2000400000100451 30002 False 0", "0 2000400000200452 30003 False 0" },
+                        res.data.Select(s => $"{s.link} {s.mdmjid.Id:X16} {s.port} {s.connected} {s.countConnectionLost}"));
+                }
+            }
+        }
+
+        [Fact]
+        public void ConfigurationUploadReachesTheDataService()
+        {
+            using (new ScratchDir())
+            {
+                var cfg = NewConfig();
+                Directory.CreateDirectory("modem");
+                File.WriteAllText("modem/2000400000100.json", "{\"uId\":\"2000400000100\",\"LinkPorts\":[30001]}");
+                File.WriteAllText("modem/2000400000200.json", "{\"uId\":\"2000400000200\",\"LinkPorts\":[30002]}");
+                var path = (string)typeof(TabServiceSettings).GetMethod("SaveCfgSd", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(new TabServiceSettings(), new object[] { false });
+
+                using (new StandIn("DataService", cfg.DataService.PortCtl, cfg.DataService.Id, "status.txt", "got.xml"))
+                    Assert.Equal(DsRemoteUpdater.DsUpdateResult.Ok, DsRemoteUpdater.Update(path, 0));
+                Assert.Contains("Terminal2", File.ReadAllText("got.xml"));
+                Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes("got.xml"));
+
+                cfg.DataService.PortCtl = (ushort)FreePort();
+                using (new StandIn("DataService", cfg.DataService.PortCtl, "2000200000100099", "status.txt", "got.xml"))
+                    Assert.Equal(DsRemoteUpdater.DsUpdateResult.RemVersErr, DsRemoteUpdater.Update(path, 0));
+            }
+        }
+
+        [Fact]
+        public void ModemCallingBackGetsFirmwareAndConfiguration()
+        {
+            using (var scratch = new ScratchDir())
+            {
+                var cfg = NewConfig();
+                // the gateway's call needs a serial port: with remote management on, the modem may call in by itself
+                cfg.MdmRemMngEn = true;
+                cfg.UpdateService.Port = (ushort)FreePort();
+                cfg.AlarmTel = new[] { "+", "+", "+", "+" };
+                cfg.SensorRaiseText = cfg.SensorFallText = "";
+                cfg.DataService.Gateway = cfg.DataServiceAdd.Gateway = cfg.UpdateService.Gateway = new JsonCfg.Service.Gatway_ { Tel = "+", TelRsv = "+" };
+                File.WriteAllText("fw.bin", "ProModemGSM: v72 firmware");
+                cfg.FwFileName = Path.Combine(scratch.Dir, "fw.bin");
+                Directory.CreateDirectory(MdmUpdater.ConfigRootPath);
+                var mdm = new JsonModemCfg { uId = "2000400000100", ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = new[] { -1 }, LinkPortsAdd = new[] { -1 } };
+                for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+                Model.Instance.ModemList[mdm._Id.ABCH] = mdm;
+                try
+                {
+                    Model.Instance.RemoteUpdater.StartListener();
+                    // S 70 (0x46) gets the firmware of S 72 (0x48); N moves from 1 to 2
+                    using (var modem = new StandIn("Modem", cfg.UpdateService.Port, "2000400000100461"))
+                        Assert.True(modem.P.WaitForExit(60000) && modem.P.ExitCode == 0);
+                    for (int i = 0; i < 50 && mdm.UpStatus.state != UpdateStatus.State.Complete; i++)
+                        Thread.Sleep(100);
+                    Assert.Equal(UpdateStatus.Result.Ok, mdm.UpStatus.result);
+
+                    Model.Instance.SaveUpdateStatus();
+                    mdm.UpStatus = new UpdateStatus();
+                    Model.Instance.LoadUpdateStatus();
+                    Assert.Equal(UpdateStatus.State.Complete, mdm.UpStatus.state);
+                    Assert.Equal(0x2000400000100482UL, mdm.UpStatus.id.Id);
+                }
+                finally
+                {
+                    Model.Instance.ModemList.TryRemove(mdm._Id.ABCH, out _);
+                    File.Delete(Path.Combine(MdmUpdater.ConfigRootPath, "2000400000100.bin"));
+                }
+            }
+        }
+
+        [Fact]
+        public void VersionCheckOffersANewerVersionOrWaitsTillTomorrow()
+        {
+            using (new ScratchDir())
+            {
+                NewConfig();
+                int port = FreePort();
+                var http = new HttpListener();
+                http.Prefixes.Add($"http://127.0.0.1:{port}/");
+                http.Start();
+                new Thread(() =>
+                {
+                    while (http.IsListening)
+                        try
+                        {
+                            var ctx = http.GetContext();
+                            var b = File.ReadAllBytes("served.ini");
+                            ctx.Response.OutputStream.Write(b, 0, b.Length);
+                            ctx.Response.Close();
+                        }
+                        catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                var form = new Form();
+                form.Show();
+                string shown = null;
+                var answer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
+                answer.Tick += (s, e) =>
+                {
+                    var info = Application.OpenForms.OfType<FormUpdateInfo>().FirstOrDefault();
+                    if (info == null)
+                        return;
+                    shown = string.Join(" ", info.Controls.Find("mCtlUpdateInfo", true).Select(c => c.Text));
+                    info.Close();
+                };
+                string tomorrow = "nextdate = " + DateTime.Now.Date.AddDays(1).ToString("dd.MM.yyyy");
+                try
+                {
+                    foreach (var config in new[] { "12.2", "13.0" })
+                    {
+                        File.WriteAllText("version.ini", $"[service]\nversion=1\ndate_version=01.01.2020\n[url]\npath=http://127.0.0.1:{port}/served.ini\n");
+                        File.WriteAllText("served.ini", $"[config]\nversion={config}\n[service]\nversion=1\n[firmware]\nversion=0\n");
+                        new VersionController().Start(form, 0);
+                        for (int i = 0; i < 100 && !File.ReadAllText("version.ini").Contains(tomorrow); i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                        Assert.Contains(tomorrow, File.ReadAllText("version.ini"));
+                        Assert.Equal(config == "13.0", shown != null && shown.Contains("v13.0"));
+                    }
+                }
+                finally
+                {
+                    answer.Dispose();
+                    form.Close();
+                    http.Close();
+                }
+            }
+        }
+    }
+}
