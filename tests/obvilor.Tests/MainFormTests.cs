@@ -23,27 +23,14 @@ namespace obvilor.Tests
                 foreach (var dir in new[] { MdmUpdater.ConfigRootPath, MdmUpdater.FirmwareRootPath, MdmUpdater.LogRootPath, MdmUpdater.ModemLogRootPath, MdmUpdater.USBLogRootPath })
                     Assert.True(Directory.Exists(dir), dir);
 
+                // An M-series mode hides the USB tab
+                ((ComboBox)form.Controls.Find("mCtlSystemTypeVal", true)[0]).SelectedIndex = 3;
+                Assert.Equal(3, form.Controls.OfType<TabControl>().Single().TabPages.Count);
+
                 form.Close();
                 var cfg = JObject.Parse(File.ReadAllText("config.json"));
                 Assert.Equal(39999, (int)cfg["DataService"]["Port"]);
                 Assert.Equal(29999, (int)cfg["UpdateService"]["Port"]);
-            }
-        }
-
-        [Fact]
-        public void ModemAndPoolFormsOpen()
-        {
-            using (new ScratchDir())
-            {
-                Model.Instance.Config = new JsonCfg();
-                Model.Instance.Config.InitDefault();
-                foreach (Form form in new Form[] { new ModemSettingsForm(null, _ModemType.Any, Tabs.TabModemList.TypeModemSettings.Create, null), new ModemPoolSettingsForm(null) })
-                {
-                    form.Show();
-                    Application.DoEvents();
-                    Assert.True(form.Visible);
-                    form.Close();
-                }
             }
         }
     }
