@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using Protocol;
 using Protocol.Frame.Mux;
 using obvilor.Tabs.TabModemListControls;
-using Util.Crypt;
 using Xunit;
 
 namespace obvilor.Tests
@@ -24,20 +23,18 @@ namespace obvilor.Tests
             var packet = MuxProtocol.ToPacket(IdentFrame.Create(new jId(id).GetBytes(), 1024));
             s.Write(packet, 0, packet.Length);
             var protocol = new MuxProtocol();
-            var parts = new Dictionary<byte, List<byte>>();
+            var collector = new PcsCollector();
             var blocks = new Dictionary<byte, byte[]>();
             var b = new byte[1024];
             int n;
             while ((n = s.Read(b, 0, b.Length)) > 0)
                 foreach (var f in protocol.Analyze(b, n).OfType<PcsDataFrame>())
                 {
-                    if (!parts.TryGetValue(f.ChannelIndex, out var part))
-                        parts[f.ChannelIndex] = part = new List<byte>();
-                    part.AddRange(f.Data);
-                    if (part.Count < f.TotalSize)
+                    var block = collector.Put(f);
+                    if (block == null || block.Offset != block.Buffer.Length)
                         continue;
-                    var block = blocks[f.ChannelIndex] = part.ToArray();
-                    Assert.Equal(f.TotalChecksum, CRC32._EDB88320.compute(uint.MaxValue, block, 0, block.Length) ^ uint.MaxValue);
+                    Assert.Equal(f.TotalChecksum, block.Crc32);
+                    blocks[block.ChIdx] = block.Buffer;
                 }
             return blocks;
         }

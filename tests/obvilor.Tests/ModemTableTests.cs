@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using obvilor.Tabs;
@@ -12,11 +11,6 @@ namespace obvilor.Tests
 {
     public class ModemTableTests
     {
-        static T Get<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>
         /// Clicks something that opens a modal window, acts on the first open window matching
         /// the predicate from a timer tick inside that window's loop, and rethrows what act threw.
@@ -48,17 +42,17 @@ namespace obvilor.Tests
 
         static Action<Form> Answer(DialogResult result) => f => f.DialogResult = result;
 
-        static void Click(TabModemList tab, string item) => Get<ToolStripMenuItem>(tab, item).PerformClick();
+        static void Click(TabModemList tab, string item) => Reach.Field<ToolStripMenuItem>(tab, item).PerformClick();
 
         /// <summary>Fills the modem form with an ID, a name and a SIM number, then saves and closes it.</summary>
         static Action<Form> Fill(string id, string name, string tel) => f =>
         {
-            Get<MaskedTextBox>(f, "mCtlModemIdVal").Text = id;
+            Reach.Field<MaskedTextBox>(f, "mCtlModemIdVal").Text = id;
             if (name != null)
-                Get<TextBox>(f, "mCtlModemNameVal").Text = name;
+                Reach.Field<TextBox>(f, "mCtlModemNameVal").Text = name;
             if (tel != null)
-                Get<MaskedTextBox>(Get<Control>(f, "mCtlSim1Settings"), "mCtlTel").Text = tel;
-            Get<Button>(f, "mCtlSave").PerformClick();
+                Reach.Field<MaskedTextBox>(Reach.Field<Control>(f, "mCtlSim1Settings"), "mCtlTel").Text = tel;
+            Reach.Field<Button>(f, "mCtlSave").PerformClick();
             f.Close();
         };
 
@@ -97,7 +91,7 @@ namespace obvilor.Tests
             using (new ScratchDir())
             {
                 var tab = Open(JsonCfg._SystemType.Client, out Form host);
-                var list = Get<ListView>(tab, "mCtlModemList");
+                var list = Reach.Field<ListView>(tab, "mCtlModemList");
                 try
                 {
                     Drive(() => Click(tab, "mCtlMiModemCreate"), f => f is ModemSettingsForm, Fill("221 11 000001 01", "Котельная", "+79001234567"));
@@ -120,21 +114,21 @@ namespace obvilor.Tests
                     // A logger ID with a channel nibble outside _SMSPC1's SMS/GPRS is refused.
                     Drive(() => Click(tab, "mCtlMiModemCreate"), f => f is ModemSettingsForm, f =>
                     {
-                        Get<MaskedTextBox>(f, "mCtlModemIdVal").Text = "231 11 000003 01";
-                        Assert.False(Get<Button>(f, "mCtlSave").Enabled);
+                        Reach.Field<MaskedTextBox>(f, "mCtlModemIdVal").Text = "231 11 000003 01";
+                        Assert.False(Reach.Field<Button>(f, "mCtlSave").Enabled);
                         f.Close();
                     });
                     Assert.Equal(2, Directory.GetFiles(MdmUpdater.ConfigRootPath, "*.json").Length);
 
                     Drive(() => Click(tab, "mCtlMiModemCreate"), f => f is ModemSettingsForm, Fill("221 11 000004 01", "Водозабор", null));
 
-                    var byId = Get<Button>(tab, "mCtlTitle2ModemID");
+                    var byId = Reach.Field<Button>(tab, "mCtlTitle2ModemID");
                     byId.PerformClick();
                     Assert.Equal(new[] { "1000000000200", "2211100000101", "2211100000401" }, Rows(list));
                     byId.PerformClick();
                     Assert.Equal(new[] { "2211100000401", "2211100000101", "1000000000200" }, Rows(list));
 
-                    Get<TextBox>(tab, "mCtlModemNameFilter").Text = "Н";
+                    Reach.Field<TextBox>(tab, "mCtlModemNameFilter").Text = "Н";
                     Assert.Equal(new[] { "2211100000101" }, Rows(list));
 
                     // The export runs on a pool thread and reports through a message box there.
@@ -152,7 +146,7 @@ namespace obvilor.Tests
                     Assert.Equal(new[] { "2211100000101000;;+79001234567;;30000;30001;Насосная;" }, File.ReadAllLines(imei));
                     File.Delete(imei);
 
-                    Get<TextBox>(tab, "mCtlModemNameFilter").Text = "";
+                    Reach.Field<TextBox>(tab, "mCtlModemNameFilter").Text = "";
                     Focus(list, "1000000000200");
                     Drive(() => Click(tab, "mCtlMiModemDelete"), IsMessageBox, Answer(DialogResult.Yes));
                     Assert.False(File.Exists(Json("1000000000200")));
@@ -178,9 +172,9 @@ namespace obvilor.Tests
                 {
                     Action<Form> range(string first, string last, bool asks) => f =>
                     {
-                        Get<MaskedTextBox>(f, "mCtlModemIdVal").Text = first;
-                        Get<MaskedTextBox>(f, "mCtlModemIdLastVal").Text = last;
-                        var save = Get<Button>(f, "mCtlSave");
+                        Reach.Field<MaskedTextBox>(f, "mCtlModemIdVal").Text = first;
+                        Reach.Field<MaskedTextBox>(f, "mCtlModemIdLastVal").Text = last;
+                        var save = Reach.Field<Button>(f, "mCtlSave");
                         if (asks)
                             Drive(save.PerformClick, IsMessageBox, Answer(DialogResult.Yes));
                         else

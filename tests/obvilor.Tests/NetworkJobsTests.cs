@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,20 +38,11 @@ namespace obvilor.Tests
             }
         }
 
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         static JsonCfg NewConfig()
         {
             var cfg = new JsonCfg();
             cfg.InitDefault();
-            cfg.DataService.PortCtl = (ushort)FreePort();
+            cfg.DataService.PortCtl = (ushort)Reach.FreePort();
             Model.Instance.Config = cfg;
             return cfg;
         }
@@ -93,7 +83,7 @@ namespace obvilor.Tests
                 Assert.Contains("Terminal2", File.ReadAllText("got.xml"));
                 Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes("got.xml"));
 
-                cfg.DataService.PortCtl = (ushort)FreePort();
+                cfg.DataService.PortCtl = (ushort)Reach.FreePort();
                 using (new StandIn("DataService", cfg.DataService.PortCtl, "2000200000100099", "status.txt", "got.xml"))
                     Assert.Equal(DsRemoteUpdater.DsUpdateResult.RemVersErr, DsRemoteUpdater.Update(path, 0));
             }
@@ -107,7 +97,7 @@ namespace obvilor.Tests
                 var cfg = NewConfig();
                 // the gateway's call needs a serial port: with remote management on, the modem may call in by itself
                 cfg.MdmRemMngEn = true;
-                cfg.UpdateService.Port = (ushort)FreePort();
+                cfg.UpdateService.Port = (ushort)Reach.FreePort();
                 cfg.AlarmTel = new[] { "+", "+", "+", "+" };
                 cfg.SensorRaiseText = cfg.SensorFallText = "";
                 cfg.DataService.Gateway = cfg.DataServiceAdd.Gateway = cfg.UpdateService.Gateway = new JsonCfg.Service.Gatway_ { Tel = "+", TelRsv = "+" };
@@ -147,7 +137,7 @@ namespace obvilor.Tests
             using (new ScratchDir())
             {
                 NewConfig();
-                int port = FreePort();
+                int port = Reach.FreePort();
                 var http = new HttpListener();
                 http.Prefixes.Add($"http://127.0.0.1:{port}/");
                 http.Start();

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -20,9 +18,6 @@ namespace obvilor.Tests
 {
     public class ScreenJobsTests
     {
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
         static void Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
@@ -71,10 +66,7 @@ namespace obvilor.Tests
         {
             var cfg = new JsonCfg();
             cfg.InitDefault();
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            cfg.UpdateService.Port = (ushort)((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            cfg.UpdateService.Port = (ushort)Reach.FreePort();
             tune?.Invoke(cfg);
             Serializer.Serialize(cfg, "config.json");
             Model.Instance.ModemList.Clear();
@@ -92,7 +84,7 @@ namespace obvilor.Tests
                 string fw80 = Firmware("scr80.bin", 80), fw70 = Firmware("scr70.bin", 70);
                 var form = StartMain();
                 var pages = form.Controls.OfType<TabControl>().Single();
-                var tab = Field<TabComnSystem>(form, "mCtlTabSystemSettings");
+                var tab = Reach.Field<TabComnSystem>(form, "mCtlTabSystemSettings");
                 pages.SelectedIndex = (int)ESheetName.SystemSettings;
 
                 using (OnModal(Pick(fw80), box => box.Close()))
@@ -101,8 +93,8 @@ namespace obvilor.Tests
                 Assert.Equal(80, Model.Instance.Config.SS);
 
                 // A custom data service refuses firmware below 75.
-                Field<ComboBox>(tab, "mCtlSystemTypeVal").SelectedIndex = 1;
-                Field<ComboBox>(tab, "mCtlDsTypeVal").SelectedIndex = 1;
+                Reach.Field<ComboBox>(tab, "mCtlSystemTypeVal").SelectedIndex = 1;
+                Reach.Field<ComboBox>(tab, "mCtlDsTypeVal").SelectedIndex = 1;
                 string refused = null;
                 using (OnModal(Pick(fw70), box => { refused = box.Text; box.Close(); }))
                     Call(tab, "mCtlMdmFw_Click", null, EventArgs.Empty);
@@ -146,7 +138,7 @@ namespace obvilor.Tests
                     period.Text = "30";
                     save.PerformClick();
                 }))
-                    Call(Field<TabModemList>(form, "mCtlTabModemList"), "OpenModemDiagnosticSetting");
+                    Call(Reach.Field<TabModemList>(form, "mCtlTabModemList"), "OpenModemDiagnosticSetting");
                 Assert.Equal("Ошибка", refused);
                 Assert.True(openAfterRefusal);
 
@@ -202,11 +194,11 @@ namespace obvilor.Tests
                 host.Show();
                 try
                 {
-                    var ports = Field<ComboBox>(tab, "mCtlComPortValue");
+                    var ports = Reach.Field<ComboBox>(tab, "mCtlComPortValue");
                     Call(tab, "mCtlComPortValue_DropDown", null, EventArgs.Empty);
                     Assert.Equal(SerialPort.GetPortNames(), ports.Items.Cast<string>());
 
-                    var log = Field<CheckBox>(tab, "cbLog");
+                    var log = Reach.Field<CheckBox>(tab, "cbLog");
                     log.Checked = true;
                     string mark = Guid.NewGuid().ToString("N");
                     tab.DevMonitorDataReceived(Encoding.ASCII.GetBytes("OK " + mark + "\r\nER"));
@@ -214,7 +206,7 @@ namespace obvilor.Tests
                     tab.DevMonitorDataReceived(new byte[] { 0x7E, 0x00, 0x01, 0x7E });
                     log.Checked = false;
 
-                    var box = Field<RichTextBox>(tab, "mCtlMonitor");
+                    var box = Reach.Field<RichTextBox>(tab, "mCtlMonitor");
                     Assert.Equal(new[] { "OK " + mark, "ERROR", "4 bytes: 7E 00 01 7E" }, box.Lines.Where(s => s != "").ToArray());
                     box.Select(0, 2);
                     Assert.Equal(Color.Green.ToArgb(), box.SelectionColor.ToArgb());

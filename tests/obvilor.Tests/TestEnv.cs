@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using Xunit;
 
 // The program keeps one Model and works in the current folder: tests run one at a time.
@@ -24,6 +27,23 @@ namespace obvilor.Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = mOld;
+        }
+    }
+
+    static class Reach
+    {
+        /// <summary>A private field of a form or control.</summary>
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        /// <summary>A loopback port nothing listens on now.</summary>
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
     }
 }
