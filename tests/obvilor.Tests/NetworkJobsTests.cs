@@ -21,7 +21,7 @@ namespace obvilor.Tests
 
             public StandIn(string name, params object[] args)
             {
-                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                var dir = new DirectoryInfo(Path.GetDirectoryName(typeof(StandIn).Assembly.Location));
                 while (!Directory.Exists(Path.Combine(dir.FullName, "stubs")))
                     dir = dir.Parent;
                 string exe = Path.Combine(dir.FullName, "stubs", "bin", name + ".exe");
