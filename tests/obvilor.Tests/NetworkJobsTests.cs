@@ -173,12 +173,16 @@ namespace obvilor.Tests
                         File.WriteAllText("version.ini", $"[service]\nversion=1\ndate_version=01.01.2020\n[url]\npath=http://127.0.0.1:{port}/served.ini\n");
                         File.WriteAllText("served.ini", $"[config]\nversion={config}\n[service]\nversion=1\n[firmware]\nversion=0\n");
                         new VersionController().Start(form, 0);
-                        for (int i = 0; i < 100 && !File.ReadAllText("version.ini").Contains(tomorrow); i++)
+                        // The check rewrites version.ini on a pool thread; a read that meets the open writer is retried.
+                        string saved = "";
+                        for (int i = 0; i < 100 && !saved.Contains(tomorrow); i++)
                         {
                             Application.DoEvents();
                             Thread.Sleep(50);
+                            try { saved = File.ReadAllText("version.ini"); }
+                            catch (IOException) { }
                         }
-                        Assert.Contains(tomorrow, File.ReadAllText("version.ini"));
+                        Assert.Contains(tomorrow, saved);
                         Assert.Equal(config == "13.0", shown != null && shown.Contains("v13.0"));
                     }
                 }
