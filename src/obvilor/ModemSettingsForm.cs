@@ -948,7 +948,7 @@ namespace obvilor
             
             JsonCfg cmnCfg = Model.Instance.Config;
             
-            string fileName = Path.Combine(MdmUpdater.FirmwareRootPath, cmnCfg.FwFileName);            
+            string fileName = Path.Combine(MdmUpdater.FirmwareRootPath, cmnCfg.FwFileName ?? "");            
             if (!File.Exists(fileName))
                 result.AppendLine("* Не найден файл прошивки");
 

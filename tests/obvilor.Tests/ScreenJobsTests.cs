@@ -162,6 +162,14 @@ namespace obvilor.Tests
                 Find(form, "mCtlModemIdVal").Text = id;
                 ((CheckBox)Find(Find(form, "mCtlSim1Settings"), "mCtlAutoApnEn")).Checked = true;
 
+                // With no firmware chosen the form names the missing file and writes no image.
+                Model.Instance.Config.FwFileName = null;
+                string missing = null;
+                using (OnModal(box => { missing = Reach.Field<string>(box, "msgbox_text"); box.Close(); }))
+                    Call(form, "mCtlSend_Click", Find(form, "mCtlSendFile"), EventArgs.Empty);
+                Assert.Contains("* Не найден файл прошивки", missing);
+                Assert.Empty(Directory.GetFiles(MdmUpdater.ConfigRootPath, id + "*.bin"));
+
                 foreach (var (fw, ss, size) in new[] { ("scr72.bin", 0x48, 435), ("scr80.bin", 0x50, 948) })
                 {
                     Model.Instance.Config.FwFileName = fw;

@@ -252,7 +252,7 @@ namespace obvilor.Tabs
                             }
                             break;
                         default:
-                            // A modem stuck in any step from Clock to Commit for 4 minutes or more
+                            // A modem stuck in any step from Notify to Confirm for 4 minutes or more
                             // is marked Wait. Its timestamp is renewed, so the next mark comes no
                             // sooner than 4 minutes later.
                             if (mdmCfg.UpStatus.state >= UpdateStatus.State.Notify && mdmCfg.UpStatus.state <= UpdateStatus.State.Confirm
