@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 
@@ -53,14 +54,14 @@ namespace Custome_UC {
         /// </summary>
         public double LowerLimit {
             get { return mLowerLimit; }
-            set { if (mLowerLimit < mUpperLimit) mLowerLimit = value; }
+            set { if (value < mUpperLimit) mLowerLimit = value; }
         }
         /// <summary>
         /// Get or set number range's maximum value
         /// </summary>
         public double UpperLimit {
             get { return mUpperLimit; }
-            set { if (mUpperLimit > this.LowerLimit) mUpperLimit = value; }
+            set { if (value > this.LowerLimit) mUpperLimit = value; }
         }
         /// <summary>
         /// Returns whether the number format has a decimal point.
@@ -175,7 +176,7 @@ namespace Custome_UC {
                 e.Handled = preText.Length > this.MaxLength || ! (decimalCheck < 0);
                 
                 if (decimalCheck == -1) {
-                    double value = Double.Parse(preText);
+                    double value = Double.Parse(preText, CultureInfo.InvariantCulture);
                     this.ForeColor = (value < mLowerLimit || value > mUpperLimit) ? Color.Red : mForeColor;
                     this.BackColor = mBackColor;
                 }
@@ -262,7 +263,8 @@ namespace Custome_UC {
         protected override void WndProc(ref Message m) {
             base.WndProc(ref m);
             if (m.Msg == WM_PAINT) {
-                OnPaint(new PaintEventArgs(Graphics.FromHwnd(m.HWnd), this.ClientRectangle));
+                using (Graphics graphics = Graphics.FromHwnd(m.HWnd))
+                    OnPaint(new PaintEventArgs(graphics, this.ClientRectangle));
             }
         }
 

@@ -10,8 +10,8 @@ namespace obvilor
         private string linkUpdate;
         public FormUpdateInfo(VersionController versionController, string info)
         {
-            // DialogResult is preset to Yes so that closing the form any way other than the "No"
-            // button reports Yes; only button2 changes it to No.
+            // DialogResult is preset to Yes for a form shown without ShowDialog; shown modally it
+            // is Yes after "Да", No after "Нет" (button2) and Cancel when closed otherwise.
             this.DialogResult = DialogResult.Yes;
             this.InitializeComponent();
             mCtlUpdateInfo.Text = info;
@@ -45,6 +45,8 @@ namespace obvilor
 
         private void btnYes_Click(object sender, EventArgs e)
         {
+            // ShowDialog resets the preset result to None, so "Да" sets Yes itself.
+            this.DialogResult = DialogResult.Yes;
             this.Close();
         }
 

@@ -74,6 +74,7 @@ namespace obvilor
                 this.mCtlWebSite.Visible = false;
                 this.mCtlActualVersionConfig.Visible = false;
                 this.mCtlActualVersionService.Visible = false;
+                this.mCtlActualVersionFw.Visible = false;
                 this.mCtlUpdateLink.Visible = false;
                 this.mCtlDescriptionVersionLink.Visible = false;
                 this.Height = 200;

@@ -330,9 +330,11 @@ namespace obvilor
 
             var beg = int.Parse(idStartText.Substring(5, 6));
             var end = int.Parse(idEndText.Substring(5, 6));
-            // A last serial below the first is shown in red, and the port group stays disabled.
+            // A last serial below the first is shown in red, with the port group and Save disabled.
             if (beg > end)
             {
+                mCtlDispSoftPortGroup.Enabled = mCtlDispSoftPortGroupLabel.Enabled = false;
+                mCtlDiagGroup.Enabled = mCtlSave.Enabled = false;
                 mCtlModemIdLastVal.ForeColor = Color.Red;
                 return;
             }

@@ -228,16 +228,15 @@ namespace obvilor
                         mCtlModemIMEIVal.ForeColor = IMEIInfoClr;
                     }
 
-                    // Sim entries 0 and 1 are assumed to exist. The IP lines below index Sim even
-                    // when it is null.
+                    // Sim entries 0 and 1 are assumed to exist when Sim is set.
                     if (config.Sim != null)
                     {
                         mCtlSim1Settings.LoadConfig(ref config.Sim[0], typeModemSettings);
                         mCtlSim2Settings.LoadConfig(ref config.Sim[1], typeModemSettings);
-                    }
 
-                    mCtlIp1.Text = config.Sim[0].Ip;
-                    mCtlIp2.Text = config.Sim[1].Ip;
+                        mCtlIp1.Text = config.Sim[0].Ip;
+                        mCtlIp2.Text = config.Sim[1].Ip;
+                    }
 
                     mCtlPortVal.Text = config.ServerPort.ToString();
 
@@ -838,9 +837,9 @@ namespace obvilor
             if (!CheckIp()) { return; }
             if (!CheckDispSoftPorts()) return;
 
-            // Every send first saves the config. The checks below then read mConfig, which at this
-            // point holds the values just saved.
-            SaveConfig();
+            // Every send first saves the config; a failed save stops the send. The checks below
+            // then read mConfig, which at this point holds the values just saved.
+            if (!SaveConfig()) return;
 
             string _buffer = CheckBeforeUpdate();
             if (_buffer.Length != 0)

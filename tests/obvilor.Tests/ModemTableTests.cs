@@ -120,6 +120,12 @@ namespace obvilor.Tests
                     });
                     Assert.Equal(2, Directory.GetFiles(MdmUpdater.ConfigRootPath, "*.json").Length);
 
+                    // SIM settings hidden (as for M-series modems) and shown again reach the password box.
+                    var sim = new SimSettings();
+                    sim.SetVisible(false);
+                    sim.SetVisible(true);
+                    Assert.True(sim.Height >= Reach.Field<Control>(sim, "mCtlPassword").Bottom);
+
                     Drive(() => Click(tab, "mCtlMiModemCreate"), f => f is ModemSettingsForm, Fill("221 11 000004 01", "Водозабор", null));
 
                     var byId = Reach.Field<Button>(tab, "mCtlTitle2ModemID");

@@ -162,6 +162,14 @@ namespace obvilor.Tests
                 Find(form, "mCtlModemIdVal").Text = id;
                 ((CheckBox)Find(Find(form, "mCtlSim1Settings"), "mCtlAutoApnEn")).Checked = true;
 
+                // An ID that already has a file is refused, and nothing is sent.
+                File.WriteAllText(json, "{}");
+                string refused = null;
+                using (OnModal(box => { refused = Reach.Field<string>(box, "msgbox_text"); box.Close(); }))
+                    Call(form, "mCtlSend_Click", Find(form, "mCtlSendFile"), EventArgs.Empty);
+                Assert.Contains("уже существует", refused);
+                File.Delete(json);
+
                 // With no firmware chosen the form names the missing file and writes no image.
                 Model.Instance.Config.FwFileName = null;
                 string missing = null;

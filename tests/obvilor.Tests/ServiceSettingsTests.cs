@@ -1,7 +1,11 @@
 using System;
+using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Custome_UC;
 using IPAddressControlLib;
 using obvilor.Tabs;
 using Xunit;
@@ -39,6 +43,20 @@ namespace obvilor.Tests
                 Assert.False(tab.ApplyConfig());
                 Assert.Equal("20002000001000AB", config.DataService.Id);
                 Assert.Equal(40001, config.DataService.Port);
+
+                // An upside-down range is refused, and a point typed into 15 under a comma culture
+                // reads 1.5, inside 0..255.
+                var timeout = (NumericTextBox)dsb.Controls.Find("mCtlNoDataTO", true)[0];
+                timeout.LowerLimit = 300;
+                timeout.UpperLimit = -1;
+                timeout.Fractional = true;
+                timeout.Text = "15";
+                timeout.SelectionStart = 1;
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+                try { typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timeout, new object[] { new KeyPressEventArgs('.') }); }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
+                Assert.NotEqual(Color.Red, timeout.ForeColor);
             }
         }
 

@@ -168,7 +168,7 @@ namespace obvilor.Tabs {
 
     private void mCtlMdmFw_Click(object sender, EventArgs e) {
       var model = Model.Instance;
-      var openFileDialog1 = new OpenFileDialog();
+      using var openFileDialog1 = new OpenFileDialog();
       openFileDialog1.InitialDirectory = obvilor.Tabs.TabModemListControls.MdmUpdater.FirmwareRootPath;
       string fileName = model.Config.FwFileName;
       if (!string.IsNullOrEmpty(fileName))
@@ -344,7 +344,7 @@ namespace obvilor.Tabs {
     }
 
     private void mCtlHelpButton_Click(object sender, EventArgs e) {
-      var frm = new Form_About(Model.Instance.mVersionController);
+      using var frm = new Form_About(Model.Instance.mVersionController);
       frm.ShowDialog();
     }
 

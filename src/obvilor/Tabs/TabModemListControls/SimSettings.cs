@@ -68,11 +68,10 @@ namespace obvilor.Tabs.TabModemListControls
         /// <param name="visible"></param>
         public void SetVisible(bool visible)
         {
-            // Even when visible is true, the height is reduced to the phone row. Only the phone
-            // box stays in view, and the control needs a separate height reset to show the full
-            // layout again.
+            // Hidden, the height is reduced to the phone row; shown, it reaches down to the
+            // password box again.
             mCtlPinCodeEn.Visible = mCtlPinCode.Visible = mCtlAutoApnEn.Visible = mCtlApn.Visible = mCtlUserName.Visible = mCtlPassword.Visible = visible;
-            Height = 10 + mCtlTel.Height;
+            Height = visible ? mCtlPassword.Bottom : 10 + mCtlTel.Height;
         }
 
         /// <summary>
