@@ -212,10 +212,11 @@ namespace obvilor.Tests
                     tab.DevMonitorDataReceived(Encoding.ASCII.GetBytes("OK " + mark + "\r\nER"));
                     tab.DevMonitorDataReceived(Encoding.ASCII.GetBytes("ROR\r\n"));
                     tab.DevMonitorDataReceived(new byte[] { 0x7E, 0x00, 0x01, 0x7E });
+                    tab.DevMonitorDataReceived(new byte[] { 0x7E, 0xFF, 0x7E });
                     log.Checked = false;
 
                     var box = Reach.Field<RichTextBox>(tab, "mCtlMonitor");
-                    Assert.Equal(new[] { "OK " + mark, "ERROR", "4 bytes: 7E 00 01 7E" }, box.Lines.Where(s => s != "").ToArray());
+                    Assert.Equal(new[] { "OK " + mark, "ERROR", "4 bytes: 7E 00 01 7E", "3 bytes: 7E FF 7E" }, box.Lines.Where(s => s != "").ToArray());
                     box.Select(0, 2);
                     Assert.Equal(Color.Green.ToArgb(), box.SelectionColor.ToArgb());
                     box.Select(box.Text.IndexOf("ERROR"), 5);

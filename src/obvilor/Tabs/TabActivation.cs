@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -48,7 +49,8 @@ namespace obvilor.Tabs
             if (reason == null && mCtlSetupFunc.TextLength != 0) 
                 if (!byte.TryParse(mCtlSetupFunc.Text, out func)) reason = "Illegal format Func";
 
-            if (reason == null && !Activate("port", uid, func, out reason)) mUidFrame = null;
+            // The first serial port, which the USB write also selects by default.
+            if (reason == null && !Activate(TabModemListControls.MdmDirectUpdater.GetStPortList().FirstOrDefault(), uid, func, out reason)) mUidFrame = null;
             
             mCtlDevId.Text = mUidFrame == null ? "-" : mUidFrame.STM32DevUID.Bin2StrHEX();
             mCtlImei.Text = mUidFrame == null ? "-" : Encoding.ASCII.GetString(mUidFrame.SIMComIMEI);
@@ -90,14 +92,14 @@ namespace obvilor.Tabs
                 port.Handshake = Handshake.None;
                 port.Open();
             }
-            catch (IOException e) { err = e.Message; return false; }
+            catch (Exception e) { err = e.Message; return false; }
             
             AutoResetEvent waitPinEvent = new AutoResetEvent(false);
 
             port.PinChanged += new SerialPinChangedEventHandler((sender, e) => waitPinEvent.Set());
             if (!port.DsrHolding){
                 waitPinEvent.Reset();
-                if (!waitPinEvent.WaitOne(3000)){ err = "DSR timeout expired"; port.Close(); return false; }
+                if (!waitPinEvent.WaitOne(3000)){ err = "DSR timeout expired"; port.Close(); waitPinEvent.Dispose(); return false; }
             }
 
             Thread.Sleep(1000);
@@ -130,10 +132,11 @@ namespace obvilor.Tabs
                     } 
                 }
             }
-            catch { err = null; return false; }
-            finally { port.Close(); }
+            catch (Exception e) { err = e.Message; return false; }
+            finally { port.Close(); waitPinEvent.Dispose(); }
 
-            return true;
+            if (mUidFrame == null) err = "UID timeout expired";
+            return mUidFrame != null;
         }
     }
 }

@@ -536,8 +536,9 @@ namespace obvilor.Tabs
 
         /// <summary>
         /// Builds the data-service XML. The switch elements come first, then one terminal per modem
-        /// file, and the result is saved as ds_config.xml or dss_config.xml. Returns null when
-        /// modem enumeration fails, and the caller then skips the remote update.
+        /// file, and the result is saved as ds_config.xml or dss_config.xml. Returns null, after
+        /// showing the error, when a modem file cannot be listed or read, and the caller then
+        /// skips the remote update.
         /// </summary>
         string SaveCfgSd(bool add)
         {
@@ -585,12 +586,12 @@ namespace obvilor.Tabs
                     var fileName = Path.GetFileNameWithoutExtension(modem);
                     // The regex is not anchored, but since it matches exactly 13 characters and
                     // the name length must be 13, it has to cover the whole name: 5 hex characters
-                    // followed by 8 decimal digits. Files that fail to deserialize are skipped
-                    // without a message.
+                    // followed by 8 decimal digits. A file that fails to deserialize stops the
+                    // build with a message naming it, so no modem is left out unseen.
                     if (fileName.Length == 13 && Regex.IsMatch(fileName, @"([A-F]|[0-9]){5}\d{8}"))
                     {
                         JsonModemCfg modemCfg = null;
-                        try { modemCfg = Serializer.Deserialize<JsonModemCfg>(modem); } catch { continue; }
+                        try { modemCfg = Serializer.Deserialize<JsonModemCfg>(modem); } catch (Exception ex) { MessageBox.Show(modem + ": " + ex.Message); return null; }
                         // Terminal numbering runs across both services. For example, with both
                         // services on and two modems, the terminals are named Terminal1 to
                         // Terminal4. A logger with no port for a service is skipped inside
@@ -623,7 +624,7 @@ namespace obvilor.Tabs
             }
             catch (System.Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
                 return null;
             }
             string path = (add ? "dss" : "ds") + "_config.xml";

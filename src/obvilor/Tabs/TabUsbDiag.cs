@@ -122,11 +122,12 @@ namespace obvilor.Tabs
         private void BeginConnecting()
         {
             // A port that already has a pooled connector is reused instead of being opened a
-            // second time. The wait is up to 10 s for its reconnect signal, and a timeout counts
-            // as a failed connection.
+            // second time; the handlers are attached to it as to a new one. The wait is up to
+            // 10 s for its reconnect signal, and a timeout counts as a failed connection.
             if (SerialConnector.poolSerialConnector.ContainsKey(mSelectedPortName))
             {
                 mConnector = SerialConnector.poolSerialConnector[mSelectedPortName];
+                DevConnected(mConnector);
                 bool isConnected = mConnector.waitReconnectEvent.WaitOne(10000);
                 onConnectResult(isConnected);
             }
@@ -296,9 +297,12 @@ namespace obvilor.Tabs
                 }
                 else
                 {
-                    // Non-text chunks are re-encoded from the decoded string, so invalid sequences
-                    // are shown as UTF-8 replacement bytes, not as the original bytes.
+                    // Non-text chunks are shown as the bytes received. The decoded chunk ends the
+                    // last piece; its re-encoding, with replacement bytes for invalid sequences, is
+                    // swapped for the chunk itself. Pending text before it re-encodes unchanged.
                     byte[] doop = Encoding.UTF8.GetBytes(strs[i]);
+                    if (!is_utf8 && i == strsCount - 1)
+                        doop = doop.Take(doop.Length - Encoding.UTF8.GetByteCount(Encoding.UTF8.GetString(data))).Concat(data).ToArray();
                     s = string.Format("{0} bytes: {1}", doop.Length, doop.LogBytes());
                     clr = Color.Black;
                 }
