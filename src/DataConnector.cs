@@ -71,16 +71,17 @@ public class StringConnector
 
     public void DataReceived(byte[] data, int sz)
     {            
-        // Chunks accumulate so a match split across reads is still found; the buffer is never
-        // cleared, so later matches see old text too.
+        // Chunks accumulate so a match split across reads is still found; the text up to the end
+        // of a match is dropped, so the next answer is not matched against old text.
         mPartStr.Append(Encoding.UTF8.GetString(data, 0, data.Length));
         MatchCollection match = Regex.Matches(mPartStr.ToString(), RegSearch);
         if (match.Count < 1)
         {
             return;
         }
-        // Only the first match is kept, even when more arrive later.
+        // Only the first match is taken; text after it waits for the next chunk.
         Result = match[0].Value;
+        mPartStr.Remove(0, match[0].Index + match[0].Length);
         waitDataEvent.Set();                            
     }
     
@@ -311,6 +312,7 @@ public class VersionController
 
     private void Completed(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
     {
+        ((WebClient)sender).Dispose();
         if (e.Error != null)
         {
             Console.Write(e.Error.Message);

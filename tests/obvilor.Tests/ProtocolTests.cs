@@ -52,6 +52,15 @@ namespace obvilor.Tests
             var got = frames.OfType<PcsDataFrame>().SelectMany(f => f.Data).ToArray();
             Assert.Equal(data, got);
             Assert.Equal(new byte[] { 0x7E, 1, 0x7D }, Assert.IsType<DataFrame>(frames.Last()).Data);
+
+            // the text answers, as the serial connector's regex listener takes them: each one once
+            var text = new StringConnector(@"\+\w+: \d+");
+            foreach (var answer in new[] { "+CREG: 1\r\nOK\r\n", "+CSQ: 20\r\n" })
+            {
+                text.DataReceived(Encoding.ASCII.GetBytes(answer), answer.Length);
+                Assert.True(text.waitDataEvent.WaitOne(0));
+                Assert.Equal(answer.Split('\r')[0], text.Result);
+            }
         }
 
         [Fact]

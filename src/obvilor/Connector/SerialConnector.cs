@@ -24,8 +24,8 @@ namespace obvilor.Connector
         private System.Timers.Timer? mSerialTimer;
 
         /// <summary>
-        /// Static and not locked: each name may be added only once, because Dictionary.Add throws
-        /// on a duplicate.
+        /// Static; connectors add and remove themselves under a lock on it. Each name may be added
+        /// only once, because Dictionary.Add throws on a duplicate.
         /// </summary>
         public static Dictionary<string, SerialConnector> poolSerialConnector = new Dictionary<string, SerialConnector>();
         private string mSerialName;
@@ -34,6 +34,8 @@ namespace obvilor.Connector
 
         private Delegate? mDelegate;
         private bool isStartTimer = false;
+        // Set while a reader loop runs, so a reopened port gets no second reader.
+        private bool mReading = false;
         #region External
 
         [DllImport("kernel32.dll")]
@@ -119,7 +121,8 @@ namespace obvilor.Connector
             while (true)
             {
                 // Commands are not queued: a cmd set before this wait wakes is overwritten by the
-                // next one, and only the last is run.
+                // next Connect, Reconnect or Disconnect, and only the last is run. A handled cmd is
+                // cleared to None.
                 waitCommandEvent!.WaitOne(-1);
                 lock (mSynchObj)
                 {
@@ -140,12 +143,16 @@ namespace obvilor.Connector
                             CheckPort();
                             break;
                     }
+                    cmd = Command.None;
                 }
             }
         }
 
         private void StartReadData()
         {
+            if (mReading)
+                return;
+            mReading = true;
             ThreadPool.QueueUserWorkItem(o =>
             {
                 PortReadData();
@@ -157,10 +164,10 @@ namespace obvilor.Connector
             {
                 lock (mSynchObj)
                 {
-                    // Stops when the port is closed. If mSerial is null, the null check yields
-                    // null, not false, so the loop goes on.
-                    if (mSerial?.IsOpen == false)
+                    // Stops when the port is closed or dropped after a failed connect.
+                    if (mSerial?.IsOpen != true)
                     {
+                        mReading = false;
                         return;
                     }
                 }
@@ -200,10 +207,17 @@ namespace obvilor.Connector
                     mSerialTimer.Start();
                 }
                 // Runs only after a port has opened; a failed open leaves the pool unchanged.
-                poolSerialConnector.Add(mSerialName, this);
+                lock (poolSerialConnector)
+                    poolSerialConnector.Add(mSerialName, this);
             }
             catch (Exception)
-            {               
+            {
+                // A failure after the open, e.g. a duplicate name, closes the port and stops the
+                // timer, so nothing is left connected.
+                mSerialTimer?.Dispose();
+                mSerialTimer = null;
+                mConnected = false;
+                mSerial?.Close();
                 mSerial = null;
             }
 
@@ -260,6 +274,9 @@ namespace obvilor.Connector
         {
             lock (mSynchObj)
             {
+                // A pending command is not overwritten; the timer keeps running and checks later.
+                if (cmd != Command.None)
+                    return;
                 // The timer stays stopped until CheckPort ends, so checks never overlap.
                 mSerialTimer?.Stop();
                 cmd = Command.Check;
@@ -325,7 +342,7 @@ namespace obvilor.Connector
         }
         private void ReconnectPort()
         {
-            if (mSerial!.IsOpen)
+            if (mSerial?.IsOpen == true)
             {
                 try
                 {
@@ -375,8 +392,9 @@ namespace obvilor.Connector
                     RegexDataReceived?.Invoke(this, new ReadOnlyEventArgs<byte[]>(data));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Console.Write(ex.Message + " " + ex.StackTrace);
             }
         }
 
@@ -426,7 +444,8 @@ namespace obvilor.Connector
                 mSerialTimer = null;
             }
 
-            poolSerialConnector.Remove(mSerialName);
+            lock (poolSerialConnector)
+                poolSerialConnector.Remove(mSerialName);
 
             if (mConnected)
             {

@@ -51,11 +51,14 @@ namespace obvilor.Tabs.TabModemListControls
             mUpdateQueue.Enqueue(req);
 
             // Only one worker runs; it exits when the queue empties and clears mTask so the next
-            // Update starts a new one.
-            if (mTask == null)
+            // Update starts a new one. The lock pairs with the worker's last look at the queue.
+            lock (mUpdateQueue)
             {
-                mTask = new Task(() => { Call(); });
-                mTask.Start();
+                if (mTask == null)
+                {
+                    mTask = new Task(() => { Call(); });
+                    mTask.Start();
+                }
             }
         }
 
@@ -76,9 +79,9 @@ namespace obvilor.Tabs.TabModemListControls
             bool notified = false;
             Timer timer = null;
 
-            // One timer drives the whole call: if a command is pending when it fires, the call is
-            // treated as finished and Call is released; otherwise it hangs up with ATH0 and fires
-            // again after 1 s.
+            // One timer drives the whole call: if a command is pending when it fires, or the port
+            // has closed, the call is treated as finished and Call is released; otherwise it hangs
+            // up with ATH0 and fires again after 1 s.
             timer = new Timer(x => {
                 timer.Change(Timeout.Infinite, Timeout.Infinite);
 
@@ -94,6 +97,8 @@ namespace obvilor.Tabs.TabModemListControls
                     port.Write(command);
                     timer.Change(1000, Timeout.Infinite);
                 }
+                else
+                    callCompleteEvent.Set();
             }, null, Timeout.Infinite, Timeout.Infinite);
 
             AtParser.AtParseEvent atEvent = (dat, len) =>
@@ -282,9 +287,19 @@ namespace obvilor.Tabs.TabModemListControls
                 port = null;
             }
 
-            // A request enqueued after the loop check but before this line waits for the next
-            // Update call.
-            mTask = null;
+            timer.Dispose();
+            callCompleteEvent.Dispose();
+
+            // A request enqueued after the loop check but before this point gets a new worker.
+            lock (mUpdateQueue)
+            {
+                mTask = null;
+                if (mUpdateQueue.IsEmpty == false)
+                {
+                    mTask = new Task(() => { Call(); });
+                    mTask.Start();
+                }
+            }
         }
 
         public void StartListener()

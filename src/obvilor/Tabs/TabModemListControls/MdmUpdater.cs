@@ -378,8 +378,8 @@ namespace obvilor.Tabs.TabModemListControls
         }
 
         /// <summary>
-        /// The reader thread feeds the connector until the stream throws. It keeps running after
-        /// return until the caller closes the stream.
+        /// The reader thread feeds the connector until the stream ends or throws. It keeps running
+        /// after return until the modem or the caller closes the stream.
         /// </summary>
         public static UpdateStatus.Result Update(Stream stream, ref ulong uId, bool checkSS)
         {
@@ -399,6 +399,8 @@ namespace obvilor.Tabs.TabModemListControls
                         {
                             break;
                         }
+                        if (n == 0)
+                            break;
                         pConnector.DataReceived(b, n);
                     }
                     b = null;
