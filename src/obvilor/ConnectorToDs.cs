@@ -73,6 +73,7 @@ namespace obvilor
 				}
 				catch
 				{
+					tcpc.Close();
 					return new ResultData {connectResult = RemoteConnectResult.ConnectingErr};
 				}
 				var readBuf = new byte[1024];
@@ -194,7 +195,7 @@ namespace obvilor
 				catch
 				{
 					tcpc.Close();
-					return new ResultData {connectResult = RemoteConnectResult.Other};
+					return new ResultData {connectResult = err == RemoteConnectResult.Ok ? RemoteConnectResult.Other : err};
 				}
 
 				tcpc.Close();

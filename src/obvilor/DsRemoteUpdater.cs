@@ -52,7 +52,7 @@ namespace obvilor
                     client.Connect(ipAddress, (int)svc.PortCtl);
                     netStream = client.GetStream();
                 }
-                catch{ return DsUpdateResult.ConnectingErr; }
+                catch{ client.Close(); return DsUpdateResult.ConnectingErr; }
 
                 // Асинхронный приём
                 byte[] readBuf = new byte[1024];
@@ -92,7 +92,7 @@ namespace obvilor
                     if(!((IdentMidFrame)frm).Id.SequenceEqual(svc._jId.GetBytes())) { err = DsUpdateResult.RemVersErr; client.Close(); throw new Exception(); }
                     
                     // Передача файла
-                    using (FileStream fs = File.Open(configFilePath, FileMode.Open))
+                    using (FileStream fs = File.Open(configFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         // Запрос на передачу
                         frm = BlockTransmitRequestMidFrame.Create(1, BlockTransmitRequestMidFrame.Command_.Request, BitConverter.GetBytes(fs.Length));
@@ -123,7 +123,7 @@ namespace obvilor
                         if ((UInt32)((BlockTransmitStatusMidFrame)frm).Status != 0){ err = DsUpdateResult.RemStatusErr; client.Close(); throw new Exception(); }
                     }
                 }
-                catch { }
+                catch { if (err == DsUpdateResult.Ok) err = DsUpdateResult.IOErr; }
                 // Закрытие обрывает чтение исключением: результат берём до закрытия
                 DsUpdateResult rtn = err;
                 client.Close();

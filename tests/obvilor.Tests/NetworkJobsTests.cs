@@ -79,7 +79,18 @@ namespace obvilor.Tests
                     .Invoke(new TabServiceSettings(), new object[] { false });
 
                 using (new StandIn("DataService", cfg.DataService.PortCtl, cfg.DataService.Id, "status.txt", "got.xml"))
+                {
                     Assert.Equal(DsRemoteUpdater.DsUpdateResult.Ok, DsRemoteUpdater.Update(path, 0));
+                    // the file open for reading in another program is sent; held by it alone, the upload fails
+                    foreach (var update in new Func<string>[] { () => DsRemoteUpdater.Update(path, 0).ToString(),
+                        () => Tabs.TabServiceSettingsControls.DsRemoteUpdater.Update(path, 0).ToString() })
+                    {
+                        using (File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            Assert.Equal("Ok", update());
+                        using (File.Open(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                            Assert.Equal("IOErr", update());
+                    }
+                }
                 Assert.Contains("Terminal2", File.ReadAllText("got.xml"));
                 Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes("got.xml"));
 

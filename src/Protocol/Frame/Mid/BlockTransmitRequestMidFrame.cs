@@ -35,7 +35,7 @@ namespace Protocol.Frame.Mid
         }
         public static BlockTransmitRequestMidFrame Parse_(Byte[] bytes)
         {
-            if (bytes.Length < 1 + 2 + 1 + 1)
+            if (bytes.Length < 1 + 2 + 1)
                 return null;
 
             using (var strm = new MemoryStream(bytes))

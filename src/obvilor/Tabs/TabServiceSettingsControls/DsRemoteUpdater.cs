@@ -64,7 +64,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
         {
             // svcN 0 selects DataService and 1 selects DataServiceAdd; any other index throws.
             JsonCfg.Service dsAll = new JsonCfg.Service[] { Model.Instance.Config.DataService, Model.Instance.Config.DataServiceAdd}[svcN];
-            if (File.Exists(configFilePath) == false || dsAll.Ip == null || dsAll.PortCtl == 0)
+            if (File.Exists(configFilePath) == false || dsAll.IpCtl == null || dsAll.PortCtl == 0)
                 return DsUpdateResult.ConfigErr;
 
             IPAddress remoteAddr;
@@ -81,6 +81,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
             }
             catch
             {
+                tcpClient.Close();
                 return DsUpdateResult.ConnectingErr;
             }
 
@@ -144,8 +145,8 @@ namespace obvilor.Tabs.TabServiceSettingsControls
                     // Keep an IOErr from the reader thread instead of reporting it as a timeout.
                     if (err != DsUpdateResult.IOErr)
                         err = DsUpdateResult.TimeoutErr;
-                    // Every failure throws into the empty catch below, which closes the connection
-                    // and returns err.
+                    // Every failure throws into the catch below, which keeps err; the connection is
+                    // then closed and err returned.
                     throw new Exception();
                 }
 
@@ -158,7 +159,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
                 }
                 
                 //BlockTransmitRequest[Request]
-                using (FileStream fStr = File.Open(configFilePath, FileMode.Open))
+                using (FileStream fStr = File.Open(configFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     reqBuf = protocol.ToPacket(BlockTransmitRequestMidFrame.Create(0x01,
                         Protocol.Frame.Mid.BlockTransmitRequestMidFrame.Command_.Request, BitConverter.GetBytes(fStr.Length)));
@@ -223,11 +224,15 @@ namespace obvilor.Tabs.TabServiceSettingsControls
             }
             catch
             {
+                if (err == DsUpdateResult.Ok)
+                    err = DsUpdateResult.IOErr;
             }
-            // Closing the socket also ends the reader thread's blocking Read.
+            // Closing the socket also ends the reader thread's blocking Read, which then sets
+            // IOErr: the result is taken before closing.
+            DsUpdateResult rtn = err;
             tcpClient.Close();
 
-            return err;
+            return rtn;
         }
 
     }
