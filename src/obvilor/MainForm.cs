@@ -118,8 +118,8 @@ namespace obvilor
 
         /// <summary>
         /// Only files whose name is 13 characters of the form five hex digits followed by eight
-        /// decimal digits are loaded; any exception stops the scan and leaves the ports already
-        /// computed as they are.
+        /// decimal digits are loaded; a file that fails to deserialize or is empty is skipped, any
+        /// other exception stops the scan and leaves the ports already computed as they are.
         /// </summary>
         static private void GetModemList(Model model)
         {
@@ -132,7 +132,10 @@ namespace obvilor
                     if (fileName.Length == 13 && System.Text.RegularExpressions.Regex.IsMatch(fileName, @"([A-F]|[0-9]){5}\d{8}"))
                     {
                         // десериализовать
-                        JsonModemCfg item = Serializer.Deserialize<JsonModemCfg>(file);
+                        JsonModemCfg item = null;
+                        try { item = Serializer.Deserialize<JsonModemCfg>(file); }
+                        catch (Exception ex) { Console.WriteLine(ex.Message); }
+                        if (item == null) continue;
                         // Update status is not serialized, so every loaded modem starts idle with
                         // an Ok result.
                         item.UpStatus.id = item._Id;

@@ -95,7 +95,7 @@ namespace obvilor
         public void SaveUpdateStatus(bool checkCanges = true)
         {
             // Если изменений не было, выходим.
-            if (mUpdateListChanges == 0)
+            if (checkCanges && mUpdateListChanges == 0)
                 return;
 
             // FileMode.Create truncates the file, so it always holds exactly one 18-byte record
@@ -434,7 +434,7 @@ namespace obvilor
         /// </returns>
         public UInt64? GetModemIDOnIp(String value, UInt64 id, bool RsvGsmOperatorEn)
         {
-            var IpOnline = ModemList.FirstOrDefault(x => x.Key != id && (x.Value.Sim[0].Ip.Equals(value) || (RsvGsmOperatorEn && x.Value.Sim[1].Ip.Equals(value))));
+            var IpOnline = ModemList.FirstOrDefault(x => x.Key != id && (x.Value.Sim[0].Ip == value || (RsvGsmOperatorEn && x.Value.Sim[1].Ip == value)));
             return IpOnline.Value == null ? (UInt64?)null : IpOnline.Key;
         }
 

@@ -14,6 +14,15 @@ namespace obvilor.Tests
         {
             using (new ScratchDir())
             {
+                // A corrupt modem file beside a good one: the good one loads, and new ports follow its ports.
+                Directory.CreateDirectory(MdmUpdater.ConfigRootPath);
+                string bad = Path.Combine(MdmUpdater.ConfigRootPath, "2211100000100.json"), good = Path.Combine(MdmUpdater.ConfigRootPath, "2211100000101.json");
+                File.WriteAllText(bad, "{\"uId\":");
+                var mdm = new JsonModemCfg { uId = "2211100000101", ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = new[] { 30004, 30005, -1 }, LinkPortsAdd = new[] { -1, -1, -1 } };
+                for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+                Serializer.Serialize(mdm, good);
+                Model.Instance.ModemList.Clear();
+                Model.Instance.DsBscNextPortFree = -1;
                 var form = new MainForm();
                 form.Show();
                 Application.DoEvents();
@@ -22,6 +31,10 @@ namespace obvilor.Tests
                 Assert.Equal(new[] { "Настройки Канала Связи", "Настройки Подключений", "Таблица Соответствия", "USB диагностика" }, pages);
                 foreach (var dir in new[] { MdmUpdater.ConfigRootPath, MdmUpdater.FirmwareRootPath, MdmUpdater.LogRootPath, MdmUpdater.ModemLogRootPath, MdmUpdater.USBLogRootPath })
                     Assert.True(Directory.Exists(dir), dir);
+                Assert.True(Model.Instance.ModemList.ContainsKey(0x2211100000101));
+                Assert.Equal(30006, Model.Instance.DsBscNextPortFree);
+                File.Delete(bad);
+                File.Delete(good);
 
                 // An M-series mode hides the USB tab
                 ((ComboBox)form.Controls.Find("mCtlSystemTypeVal", true)[0]).SelectedIndex = 3;

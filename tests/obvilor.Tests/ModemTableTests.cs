@@ -146,6 +146,12 @@ namespace obvilor.Tests
                     Assert.Equal(new[] { "2211100000101000;;+79001234567;;30000;30001;Насосная;" }, File.ReadAllLines(imei));
                     File.Delete(imei);
 
+                    // A modem whose SIM has no address doesn't stop looking up another's.
+                    Model.Instance.ModemList[0x2211100000401].Sim[0].Ip = null;
+                    Model.Instance.ModemList[0x2211100000101].Sim[0].Ip = "10.0.0.7";
+                    Assert.Equal(0x2211100000101UL, Model.Instance.GetModemIDOnIp("10.0.0.7", 0, false));
+                    Assert.Null(Model.Instance.GetModemIDOnIp("10.0.0.8", 0, false));
+
                     Reach.Field<TextBox>(tab, "mCtlModemNameFilter").Text = "";
                     Focus(list, "1000000000200");
                     Drive(() => Click(tab, "mCtlMiModemDelete"), IsMessageBox, Answer(DialogResult.Yes));

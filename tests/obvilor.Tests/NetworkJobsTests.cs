@@ -62,6 +62,55 @@ namespace obvilor.Tests
                     Assert.Equal(ConnectorToDs.RemoteConnectResult.Ok, res.connectResult);
                     Assert.Equal(new[] { "0 2000400000100451 30001 True 4", "1 2000400000100451 30002 False 0", "0 2000400000200452 30003 False 0" },
                         res.data.Select(s => $"{s.link} {s.mdmjid.Id:X16} {s.port} {s.connected} {s.countConnectionLost}"));
+
+                    // The modem table of a logger on two services, diagnostics switched on a second
+                    // time: the main link is down, the additional one up, losing its connection.
+                    cfg.SystemType = (byte)JsonCfg._SystemType.AutoModem_2IP;
+                    cfg.DsaEn = true;
+                    cfg.DataServiceAdd.Port = 39997;
+                    var mdm = new JsonModemCfg { uId = "2000400000100", ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = new[] { 30001, 30002, -1 }, LinkPortsAdd = new[] { -1, -1, -1 } };
+                    for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+                    Model.Instance.ModemList.Clear();
+                    Model.Instance.ModemList[mdm._Id.ABCH] = mdm;
+                    Directory.CreateDirectory(MdmUpdater.LogRootPath);
+                    string today = DateTime.Now.ToString("yyyy_MM_dd");
+                    foreach (var f in Directory.GetFiles(MdmUpdater.LogRootPath, today + "*"))
+                        File.Delete(f);
+                    Func<string[]> printed = () => Directory.GetFiles(MdmUpdater.LogRootPath, today + "*").Select(f => { try { return File.ReadAllText(f); } catch (IOException) { return ""; } }).ToArray();
+                    var tab = new TabModemList { Dock = DockStyle.Fill };
+                    var host = new Form();
+                    host.Controls.Add(tab);
+                    host.Show();
+                    void Until(Func<bool> done) { for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); } Assert.True(done()); }
+                    void Answer(int losses) => File.WriteAllText("status.txt", $"2000400000100451 39999 0 0\n2000400000100452 39997 1 {losses}\n");
+                    void Poll(int losses, Func<bool> done) { Answer(losses); tab.ReloadDataConnectStatus(); Until(done); }
+                    Func<int, ConnectStatus> status = port => (ConnectStatus)typeof(TabModemList).GetMethod("GetConnectStatus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab, new object[] { mdm, 0, port });
+                    try
+                    {
+                        tab.DiagConnectStatusChanged(true, 0);
+                        tab.DiagConnectStatusChanged(false, 0);
+                        tab.DiagConnectStatusChanged(true, 0);
+                        Answer(0);
+                        tab.LoadConfig();
+                        Until(() => status(39997) != null && mdm.Statistic != null);
+                        // Filtering the row leaves the main link's status as it came.
+                        Assert.True(tab.ViewModemFiltered(mdm));
+                        Assert.False(status(39999).connected);
+
+                        // Lost connections raise the rating though the link is up at each poll.
+                        Poll(30, () => printed().Length > 0);
+                        Assert.Equal(StatisticStatus.Critical, mdm.Statistic[1].Current.status);
+
+                        // The session's next print goes to the same day file.
+                        Poll(31, () => printed().Any(t => t.Contains(";31;")));
+                        Assert.Single(printed());
+                    }
+                    finally
+                    {
+                        tab.Dispose();
+                        host.Close();
+                        Model.Instance.ModemList.Clear();
+                    }
                 }
             }
         }

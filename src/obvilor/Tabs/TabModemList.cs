@@ -311,7 +311,7 @@ namespace obvilor.Tabs
                     if (arrConnectionState.Any())
                     {
                         redraw = true;
-                        arrConnectionState.Clear();
+                        arrConnectionState = new List<ConnectStatus>();
                         RenewModemItemsView(redraw, false);
                     }
                 }
@@ -607,7 +607,7 @@ namespace obvilor.Tabs
             // fresh elapsed-time count.
             if (!view)
             {
-                arrConnectionState.Clear();
+                arrConnectionState = new List<ConnectStatus>();
                 StopConnectStatusTimer();
                 DateTimeModemStatisticStarted = DateTime.MinValue;
             }
@@ -650,9 +650,9 @@ namespace obvilor.Tabs
                                 {
                                     cs = cs2;
                                 }
-                                else
+                                else if (cs2.connected)
                                 {
-                                    cs.connected |= cs2.connected;
+                                    cs = cs2;
                                 }
                             }
                         }
@@ -1088,7 +1088,7 @@ namespace obvilor.Tabs
                     cr = mdm.UpStatus.state >= UpdateStatus.State.Notify && mdm.UpStatus.state <= UpdateStatus.State.Confirm ? Color.Yellow : mdm.UpStatus.state == UpdateStatus.State.Complete ? Color.Green : Color.Black;
                 }
                 var riStatus = new Rectangle(x1s + ri.X + 2, ri.Y + 2, hh1 / lwip.cntChannel - 4, hh1 / lwip.cntChannel - 4);
-                e.Graphics.FillRectangle(new SolidBrush(cr), riStatus);
+                using (var brush = new SolidBrush(cr)) e.Graphics.FillRectangle(brush, riStatus);
 
                 inw = hh1 / lwip.cntChannel;
             }
@@ -1160,12 +1160,12 @@ namespace obvilor.Tabs
                         var cs = GetConnectStatus(mdm, 0, cfg.DataService.Port);
                         var csr = new Rectangle(x1s + ri.X + w6 + w7 + 4 + whh + lend, ri.Y + hh1 / 2 / lwip.cntChannel, hh1 / lwip.cntChannel - 4, hh1 / lwip.cntChannel - 4);
                         var csRectColor = GetColorConnectStatus(cs);
-                        e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+                        using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
 
                         cs = GetConnectStatus(mdm, 1, mdm.LinkPorts[0]);
                         csr = new Rectangle(x1s + ri.X + w6 + w7 + 4 + whh + lend + hh1 / lwip.cntChannel, ri.Y + hh1 / 2 / lwip.cntChannel, hh1 / lwip.cntChannel - 4, hh1 / lwip.cntChannel - 4);
                         csRectColor = GetColorConnectStatus(cs);
-                        e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+                        using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
                     }
 
                     ri3 = new Rectangle(x1s + ri.X + w6 + w7 + 4 + whh + lend + 2 * hh1 / lwip.cntChannel, ri.Y + hh1 / 2 / lwip.cntChannel, lend, hh1 / lwip.cntChannel);
@@ -1184,7 +1184,7 @@ namespace obvilor.Tabs
                         var cs = GetConnectStatus(mdm, 1, mdm.LinkPorts[0]);
                         var csr = new Rectangle(x1s + ri.X + w6 + w7 + 4 + ((w8 - (int)len.Width) / 2) - hh1 + 2, ri.Y + hh1 / 2, hh1 - 4, hh1 - 4);
                         var csRectColor = GetColorConnectStatus(cs);
-                        e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+                        using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
                     }
 
                     var ri3 = new Rectangle(x1s + ri.X + w6 + w7 + 4 + ((w8 - (int)len.Width) / 2), ri.Y + hh1 / 2, w8, hh1);
@@ -1221,12 +1221,12 @@ namespace obvilor.Tabs
                         var cs = GetConnectStatus(mdm, 0, cfg.DataServiceAdd.Port);
                         var csr = new Rectangle(x1s + ri.X + w6 + w7 + w8 + 4 + whh + lend, ri.Y + hh1 * (lwip.cntChannel - 1) + hh1 / 2 / lwip.cntChannel, hh1 / lwip.cntChannel - 4, hh1 / lwip.cntChannel - 4);
                         var csRectColor = GetColorConnectStatus(cs);
-                        e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+                        using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
 
                         cs = GetConnectStatus(mdm, 1, mdm.LinkPorts[1]);
                         csr = new Rectangle(x1s + ri.X + w6 + w7 + w8 + 4 + whh + lend + hh1 / lwip.cntChannel, ri.Y + hh1 * (lwip.cntChannel - 1) + hh1 / 2 / lwip.cntChannel, hh1 / lwip.cntChannel - 4, hh1 / lwip.cntChannel - 4);
                         csRectColor = GetColorConnectStatus(cs);
-                        e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+                        using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
                     }
 
                     ri3 = new Rectangle(x1s + ri.X + w6 + w7 + w8 + 4 + whh + lend + 2 * hh1 / lwip.cntChannel, ri.Y + hh1 * (lwip.cntChannel - 1) + hh1 / 2 / lwip.cntChannel, lend, hh1 / lwip.cntChannel);
@@ -1245,7 +1245,7 @@ namespace obvilor.Tabs
                         var cs = GetConnectStatus(mdm, 2, mdm.LinkPorts[1]);
                         var csr = new Rectangle(x1s + ri.X + w6 + w7 + w8 + 4 + ((w9 - (int)len.Width) / 2) - hh1 + 2, ri.Y + hh1 / 2, hh1 - 4, hh1 - 4);
                         var csRectColor = cs == null ? Color.Gray : cs.connected ? Color.Green : Color.Red;
-                        e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+                        using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
                     }
 
                     var ri3 = new Rectangle(x1s + ri.X + w6 + w7 + w8 + 4 + ((w9 - (int)len.Width) / 2), ri.Y + hh1 / 2, w8, hh1);
@@ -1312,7 +1312,7 @@ namespace obvilor.Tabs
 
             var csr = new Rectangle(x, y, w, h);
             Color csRectColor = GetColorConnectStatus(cs);
-            e.Graphics.FillEllipse(new SolidBrush(csRectColor), csr);
+            using (var brush = new SolidBrush(csRectColor)) e.Graphics.FillEllipse(brush, csr);
         }
 
         private Color GetColorConnectStatus(ConnectStatus connectStatus)
@@ -1562,13 +1562,13 @@ namespace obvilor.Tabs
                                 mdmCfg.Statistic[i].Current.TimeIntervalConnectionLost += currTimeIntervaLostlConnection;
                                 mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost += currTimeIntervaLostlConnection;
                                 mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost = curTime;
-
-                                // Only today's entry is re-rated here. Past days are re-rated when
-                                // the thresholds change.
-                                CheckStatElement(mdmCfg.Statistic[i].Current);
                             }
                         }
                     }
+
+                    // Only today's entry is re-rated here, after both its count and its time have
+                    // grown. Past days are re-rated when the thresholds change.
+                    CheckStatElement(mdmCfg.Statistic[i].Current);
                 }
             }
         }
@@ -1844,10 +1844,10 @@ namespace obvilor.Tabs
         }
 
         /// <summary>
-        /// File per date, such as 2024_03_07.txt. If it already exists and this session has not
-        /// printed yet, the first free "(n)" suffix is taken and remembered as the session number.
-        /// Later prints in the same session reuse that name, or the plain name when the number is
-        /// 0.
+        /// File per date, such as 2024_03_07.txt. A session that creates it remembers 0 as its
+        /// number. If it already exists and this session has not printed yet, the first free "(n)"
+        /// suffix is taken and remembered as the session number. Later prints in the same session
+        /// reuse that name, or the plain name when the number is 0.
         /// </summary>
         private string GetFileName()
         {
@@ -1856,6 +1856,7 @@ namespace obvilor.Tabs
             var fileName = Path.Combine(MdmUpdater.LogRootPath, name);
             if (!File.Exists(fileName))
             {
+                CurrentConnectStatusSession = 0;
                 return fileName;
             }
             else
@@ -2056,17 +2057,19 @@ namespace obvilor.Tabs
             }
 
             string oldevents = null;
-            if (File.Exists(fileName))
-            {
-                oldevents = File.ReadAllText(fileName);
-            }
-
-            // The newest events come first, both within this batch and ahead of the older file
-            // contents.
-            var strOldevents = string.Format("{0}{1}", string.Join("\r\n", lst.ToArray().Reverse()), oldevents != null ? string.Format("\r\n{0}", oldevents) : "");
-
+            // A file that can't be read fails like one that can't be written, instead of ending
+            // the program from the timer thread.
             try
             {
+                if (File.Exists(fileName))
+                {
+                    oldevents = File.ReadAllText(fileName);
+                }
+
+                // The newest events come first, both within this batch and ahead of the older file
+                // contents.
+                var strOldevents = string.Format("{0}{1}", string.Join("\r\n", lst.ToArray().Reverse()), oldevents != null ? string.Format("\r\n{0}", oldevents) : "");
+
                 using (StreamWriter fileStream = new StreamWriter(fileName, false, System.Text.Encoding.UTF8))
                 {
                     fileStream.Write(strOldevents);
