@@ -18,8 +18,7 @@ namespace obvilor.Tests
                 Directory.CreateDirectory(MdmUpdater.ConfigRootPath);
                 string bad = Path.Combine(MdmUpdater.ConfigRootPath, "2211100000100.json"), good = Path.Combine(MdmUpdater.ConfigRootPath, "2211100000101.json");
                 File.WriteAllText(bad, "{\"uId\":");
-                var mdm = new JsonModemCfg { uId = "2211100000101", ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = new[] { 30004, 30005, -1 }, LinkPortsAdd = new[] { -1, -1, -1 } };
-                for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+                var mdm = Reach.Modem("2211100000101", new[] { 30004, 30005, -1 }, new[] { -1, -1, -1 });
                 Serializer.Serialize(mdm, good);
                 Model.Instance.ModemList.Clear();
                 Model.Instance.DsBscNextPortFree = -1;

@@ -68,8 +68,7 @@ namespace obvilor.Tests
                     cfg.SystemType = (byte)JsonCfg._SystemType.AutoModem_2IP;
                     cfg.DsaEn = true;
                     cfg.DataServiceAdd.Port = 39997;
-                    var mdm = new JsonModemCfg { uId = "2000400000100", ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = new[] { 30001, 30002, -1 }, LinkPortsAdd = new[] { -1, -1, -1 } };
-                    for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+                    var mdm = Reach.Modem("2000400000100", new[] { 30001, 30002, -1 }, new[] { -1, -1, -1 });
                     Model.Instance.ModemList.Clear();
                     Model.Instance.ModemList[mdm._Id.ABCH] = mdm;
                     Directory.CreateDirectory(MdmUpdater.LogRootPath);
@@ -164,8 +163,7 @@ namespace obvilor.Tests
                 File.WriteAllText("fw.bin", "ProModemGSM: v72 firmware");
                 cfg.FwFileName = Path.Combine(scratch.Dir, "fw.bin");
                 Directory.CreateDirectory(MdmUpdater.ConfigRootPath);
-                var mdm = new JsonModemCfg { uId = "2000400000100", ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = new[] { -1 }, LinkPortsAdd = new[] { -1 } };
-                for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+                var mdm = Reach.Modem("2000400000100", new[] { -1 }, new[] { -1 });
                 Model.Instance.ModemList[mdm._Id.ABCH] = mdm;
                 try
                 {

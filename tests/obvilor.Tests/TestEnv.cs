@@ -45,5 +45,13 @@ namespace obvilor.Tests
             l.Stop();
             return port;
         }
+
+        /// <summary>A modem with default SIM and UART settings and the given link ports.</summary>
+        public static JsonModemCfg Modem(string uId, int[] linkPorts, int[] linkPortsAdd)
+        {
+            var mdm = new JsonModemCfg { uId = uId, ModemName = "", Sim = new JsonModemCfg.sim[2], Uart = new JsonModemCfg.uart[2], LinkPorts = linkPorts, LinkPortsAdd = linkPortsAdd };
+            for (int i = 0; i < 2; i++) { mdm.Sim[i].Default(); mdm.Uart[i].Default(); }
+            return mdm;
+        }
     }
 }
