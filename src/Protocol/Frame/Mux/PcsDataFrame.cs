@@ -88,11 +88,11 @@ namespace Protocol.Frame.Mux
             var rtn = new PcsDataFrame[data.Length / mru + ((data.Length % mru == 0) ? 0 : 1)];
             for (int i = 0; i < rtn.Length; i++)
             {
-                var xx = new byte[(i + 1) * mru > data.Length ?
+                var part = new byte[(i + 1) * mru > data.Length ?
                     data.Length - i * mru :
                     mru];
-                Array.Copy(data, i * mru, xx, 0, xx.Length);
-                rtn[i] = Create(chIdx, (uint)data.Length, crc32, xx);
+                Array.Copy(data, i * mru, part, 0, part.Length);
+                rtn[i] = Create(chIdx, (uint)data.Length, crc32, part);
             }
 
             return rtn;
