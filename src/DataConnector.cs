@@ -169,12 +169,12 @@ public class SerialProtocolConnector
         }
     }
 
-    public void Disconnect(bool need)
+    public void Disconnect(bool force)
     {
         // Listeners are always detached; the port is closed only when forced or when not being
         // monitored.
         RemoveListener();
-        if (need)
+        if (force)
         {
             Connector.Disconnect();
         }
