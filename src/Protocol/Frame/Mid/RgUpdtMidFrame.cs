@@ -28,8 +28,7 @@ namespace Protocol.Frame.Mid
             try
             {
                 id = id.Substring(0, 13) + ss.ToString("00") + n;
-                Byte[] _id = id.StrBCD2Bin();
-                return new RgUpdtMidFrame(_id, synch);
+                return new RgUpdtMidFrame(id.StrBCD2Bin(), synch);
             }
             catch (FormatException)
             {

@@ -39,11 +39,10 @@ namespace Protocol.Frame.Mux
 
 		public override byte[] ToBytes()
 		{
-			byte[] frame = new byte[1 + 1]{
+			return new byte[1 + 1]{
 				frameId,
 				(byte)(OutEn ? 1 : 0)
 			};
-			return frame;
 		}
 	}
 }
