@@ -84,7 +84,7 @@ static public class RichTextBoxExtensions
         {
             FirstCharIndex = obj.GetCharIndexFromPosition(new Point(0, 0)),
             LastCharIndex = idxLastMonitor,
-            Bscroll = obj.TextLength - 1 == idxLastMonitor,
+            ScrolledToEnd = obj.TextLength - 1 == idxLastMonitor,
             Scroll = obj.AutoScrollOffset,
             SelectionIndent = obj.SelectionIndent,
             SelectionStart = obj.SelectionStart
@@ -101,7 +101,7 @@ static public class RichTextBoxExtensions
     {
         // When the view was at the end, or the user is not in the box, follow new output;
         // otherwise try to keep the user's place.
-        if (scrollInfo.Bscroll || obj.Focused == false)
+        if (scrollInfo.ScrolledToEnd || obj.Focused == false)
         {
             obj.SelectionStart = obj.Text.Length;
             obj.ScrollToCaret();
@@ -184,7 +184,7 @@ public class ScrollInfo
 {
     public int FirstCharIndex { get; set; }
     public int LastCharIndex { get; set; }
-    public bool Bscroll { get; set; }
+    public bool ScrolledToEnd { get; set; }
     public Point Scroll { get; set; }
     public int SelectionIndent { get; set; }
     public int SelectionStart { get; set; }
