@@ -13,7 +13,7 @@ namespace Custome_UC {
     {
         #region Public Variables
         const char CopyKeyChar = (char)3;
-        const char PastKeyChar = (char)22;
+        const char PasteKeyChar = (char)22;
         const char BackspaceKeyChar = (char)8;
 
         Color mBackColor;
@@ -158,12 +158,12 @@ namespace Custome_UC {
                 return;
             }
 
-            if (!(!Char.IsDigit(e.KeyChar) && e.KeyChar != BackspaceKeyChar && e.KeyChar != '-' && e.KeyChar != '.') || e.KeyChar == PastKeyChar) {
+            if (!(!Char.IsDigit(e.KeyChar) && e.KeyChar != BackspaceKeyChar && e.KeyChar != '-' && e.KeyChar != '.') || e.KeyChar == PasteKeyChar) {
                 if ((e.KeyChar == '-' && mLowerLimit >= 0.0) || e.KeyChar == '.' && mFraction == false) 
                     e.Handled = true;
 
                 String clipboardText = null;
-                if (e.KeyChar == PastKeyChar && e.Handled == false) {
+                if (e.KeyChar == PasteKeyChar && e.Handled == false) {
                     clipboardText = Clipboard.GetText();
                     e.Handled = clipboardText.Length + Text.Length - this.SelectionLength > this.MaxLength;
                 }
@@ -216,10 +216,10 @@ namespace Custome_UC {
                 return;
             }
 
-            if (!(!IsHex(e.KeyChar) && e.KeyChar != BackspaceKeyChar) || e.KeyChar == PastKeyChar) {
+            if (!(!IsHex(e.KeyChar) && e.KeyChar != BackspaceKeyChar) || e.KeyChar == PasteKeyChar) {
                 
                 String clipboardText = null;
-                if (e.KeyChar == PastKeyChar) {
+                if (e.KeyChar == PasteKeyChar) {
                     clipboardText = Clipboard.GetText();
                     e.Handled = clipboardText.Length + Text.Length - this.SelectionLength > this.MaxLength || CheckHexadecimal(clipboardText) >= 0;
                     clipboardText.ToUpper();
@@ -241,7 +241,7 @@ namespace Custome_UC {
             if (this.SelectionLength > 0)
                 preText.Remove(this.SelectionStart, this.SelectionLength);
 
-            if (keyChar == PastKeyChar)
+            if (keyChar == PasteKeyChar)
                 preText.Insert(this.SelectionStart, clipboard);
             else if (keyChar == BackspaceKeyChar) {
                 if (this.SelectionStart != 0 && this.SelectionLength == 0)
