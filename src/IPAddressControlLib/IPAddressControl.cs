@@ -36,7 +36,7 @@ namespace IPAddressControlLib
     }
 
     /// <summary>
-    /// Controls what the Intervalize procedure will select.
+    /// Controls what the MoveFocus procedure will select.
     /// </summary>
     enum Selection
     {
