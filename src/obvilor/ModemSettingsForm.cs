@@ -691,19 +691,19 @@ namespace obvilor
                 // 2.
                 int value = Int32.Parse(id.Substring(0, 5), System.Globalization.NumberStyles.HexNumber);
 
-                byte CDCDC0 = (byte)((value >> 16) & 15);
-                byte SMSPC1 = (byte)((value >> 12) & 15);
-                byte TST3K2 = (byte)((value >> 8) & 15);
+                byte deviceClass = (byte)((value >> 16) & 15);
+                byte linkChannel = (byte)((value >> 12) & 15);
+                byte variant = (byte)((value >> 8) & 15);
                 byte TMPMC3 = (byte)((value >> 4) & 15);
-                byte BPMLC4 = (byte)(value & 15);
+                byte modemModel = (byte)(value & 15);
 
-                // A logger ID is accepted only with an SMS or GPRS field and with the test and
-                // BPMLC fields in their enum ranges. A simple-modem ID is accepted whatever its
+                // A logger ID is accepted only with an SMS or GPRS field and with the variant and
+                // model fields in their enum ranges. A simple-modem ID is accepted whatever its
                 // other fields hold. The return value is the 20-bit prefix, or -1 when the ID is
                 // rejected.
-                if (((CDCDC0 == (byte)_CDCDC0._Logger) && ((SMSPC1 == (byte)_SMSPC1._SMS) || (SMSPC1 == (byte)_SMSPC1._GPRS)) && ((TST3K2 >= (byte)_TST3K2._Test) && (TST3K2 <= (byte)_TST3K2._3))
-                    && (BPMLC4 >= 0) && (BPMLC4 <= (byte)_BPMLC4._300))
-                    || ((CDCDC0 == (byte)_CDCDC0.SimpleModem)))
+                if (((deviceClass == (byte)_DeviceClass._Logger) && ((linkChannel == (byte)_LinkChannel._SMS) || (linkChannel == (byte)_LinkChannel._GPRS)) && ((variant >= (byte)_Variant._Test) && (variant <= (byte)_Variant._3))
+                    && (modemModel >= 0) && (modemModel <= (byte)_ModemModel._300))
+                    || ((deviceClass == (byte)_DeviceClass.SimpleModem)))
                 {
                     return value;
                 }
@@ -760,8 +760,8 @@ namespace obvilor
                     mCtlUart1Settings.Enabled = (B2 != 0);
                     mCtlUart1Settings.EnableFlowControl = (B2 == 2);
 
-                    mCtlUart2Settings.Enabled = (cmnCfg.DsType == 0 && (B2 == (byte)(_SMSPC1._SMS) || B2 == (byte)(_SMSPC1._Mgr))) || (B2 == (byte)(_SMSPC1._MgrDs));
-                    DispSoftPortAddEnabled = ((cmnCfg.DsType == 0) && (B2 == (byte)(_SMSPC1._SMS) || B2 == (byte)(_SMSPC1._Mgr))) || (A1 == (byte)(_CDCDC0.SimpleModem));
+                    mCtlUart2Settings.Enabled = (cmnCfg.DsType == 0 && (B2 == (byte)(_LinkChannel._SMS) || B2 == (byte)(_LinkChannel._Mgr))) || (B2 == (byte)(_LinkChannel._MgrDs));
+                    DispSoftPortAddEnabled = ((cmnCfg.DsType == 0) && (B2 == (byte)(_LinkChannel._SMS) || B2 == (byte)(_LinkChannel._Mgr))) || (A1 == (byte)(_DeviceClass.SimpleModem));
 
                     if (String.IsNullOrEmpty(mCtlModemNameVal.Text) && value != -1)
                     {
@@ -1355,7 +1355,7 @@ namespace obvilor
             // AAA 545 and BB 0x11) keep both UART panels identical. Changing one loads its value
             // into the other. The mUartSettingsChanging flag stops the copy from firing back and
             // looping between the two panels.
-            if (A1 != (byte)_CDCDC0.SimpleModem && (B2 == (byte)(_SMSPC1._GprsRadioRadio) || (AAA == 545 && BB == 0x11))) // рации 
+            if (A1 != (byte)_DeviceClass.SimpleModem && (B2 == (byte)(_LinkChannel._GprsRadioRadio) || (AAA == 545 && BB == 0x11))) // рации 
             {
                 if (mUartSettingsChanging)
                 {

@@ -111,7 +111,7 @@ namespace obvilor.Tests
                     Assert.Equal("000002", (string)clone["ModemName"]);
                     Assert.NotEqual((int)created["LinkPorts"][0], (int)clone["LinkPorts"][0]);
 
-                    // A logger ID with a channel nibble outside _SMSPC1's SMS/GPRS is refused.
+                    // A logger ID with a channel nibble outside _LinkChannel's SMS/GPRS is refused.
                     Drive(() => Click(tab, "mCtlMiModemCreate"), f => f is ModemSettingsForm, f =>
                     {
                         Reach.Field<MaskedTextBox>(f, "mCtlModemIdVal").Text = "231 11 000003 01";

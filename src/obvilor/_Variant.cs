@@ -4,7 +4,7 @@ namespace obvilor
     /// <summary>
     /// Исполнение: третья цифра ID модема, от _Test до _3
     /// </summary>
-    public enum _TST3K2
+    public enum _Variant
     {
         /// <summary>
         /// Тестовое

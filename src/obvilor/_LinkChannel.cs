@@ -4,7 +4,7 @@ namespace obvilor
     /// <summary>
     /// Канал связи: вторая цифра ID модема
     /// </summary>
-    public enum _SMSPC1
+    public enum _LinkChannel
     {
         /// <summary>
         /// SMS

@@ -4,7 +4,7 @@ namespace obvilor
     /// <summary>
     /// Класс устройства: первая цифра ID модема
     /// </summary>
-    public enum _CDCDC0
+    public enum _DeviceClass
     {
         /// <summary>
         /// Простой модем

@@ -4,7 +4,7 @@ namespace obvilor
     /// <summary>
     /// Модель: пятая цифра ID модема, от 0 до _300
     /// </summary>
-    public enum _BPMLC4
+    public enum _ModemModel
     {
         /// <summary>
         /// Модель 300, последняя допустимая
