@@ -31,7 +31,7 @@ namespace obvilor
 		{
 			jId jid = obj.mdmjid;
 
-			return jid.Id.GetHashCode() ^ link ^ port ^ countConnectionLost ^ (connected == true ? (int)1 : 0);
+			return jid.Id.GetHashCode() ^ link ^ port ^ countConnectionLost ^ (connected == true ? 1 : 0);
 		}
 
 		private static void EnsureAvailable(int i, int needed, int size)

@@ -49,7 +49,7 @@ namespace obvilor
                 NetworkStream netStream;
                 try 
                 { 
-                    client.Connect(ipAddress, (int)svc.PortCtl);
+                    client.Connect(ipAddress, svc.PortCtl);
                     netStream = client.GetStream();
                 }
                 catch{ client.Close(); return DsUpdateResult.ConnectingErr; }
@@ -110,7 +110,7 @@ namespace obvilor
                             if (sendLen != sendBuf.Length)
                             {
                                 byte[] buf = new byte[sendLen];
-                                Array.Copy(sendBuf, buf, (Int32)sendLen);
+                                Array.Copy(sendBuf, buf, sendLen);
                                 sendBuf = buf;
                             }
                             frm = BlockTransmitRequestMidFrame.Create(1, BlockTransmitRequestMidFrame.Command_.Data, sendBuf);

@@ -962,12 +962,12 @@ namespace obvilor
                 {
                     IPAddress dsbIp;
                     if (!IPAddress.TryParse(cmnCfg.DataService.Ip, out dsbIp) || BitConverter.ToInt32(dsbIp.GetAddressBytes(), 0) == 0)
-                        result.AppendLine(string.Format("* Не указан IP-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsbName[(int)cmnCfg.DsType]));
+                        result.AppendLine(string.Format("* Не указан IP-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsbName[cmnCfg.DsType]));
                 }
                 else
                 {
                     if (string.IsNullOrEmpty(cmnCfg.DataService.Dns))
-                        result.AppendLine(string.Format("* Не указан DNS-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsbName[(int) cmnCfg.DsType]));
+                        result.AppendLine(string.Format("* Не указан DNS-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsbName[cmnCfg.DsType]));
                 }
 
                 if (cmnCfg.DsaEn)
@@ -976,12 +976,12 @@ namespace obvilor
                     {
                         IPAddress dsaIp;
                         if (!IPAddress.TryParse(cmnCfg.DataServiceAdd.Ip, out dsaIp) || BitConverter.ToInt32(dsaIp.GetAddressBytes(), 0) == 0)
-                            result.AppendLine(string.Format("* Не указан IP-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsaName[(int)cmnCfg.DsType]));
+                            result.AppendLine(string.Format("* Не указан IP-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsaName[cmnCfg.DsType]));
                     }
                     else
                     {
                         if (string.IsNullOrEmpty(cmnCfg.DataServiceAdd.Dns))
-                            result.AppendLine(string.Format("* Не указан DNS-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsaName[(int)cmnCfg.DsType]));
+                            result.AppendLine(string.Format("* Не указан DNS-адрес Интернет Провайдера {0} (Настройки Подключений)", DenotationParameters.DsaName[cmnCfg.DsType]));
                     }
                 }
             }
