@@ -86,8 +86,6 @@ namespace obvilor
 							mdmjid = jid,
 							port = port
 						});
-						var hexJid = jid.Id.ToString("X16");
-						
 					}
 					else
 					{

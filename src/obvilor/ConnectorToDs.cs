@@ -41,8 +41,7 @@ namespace obvilor
 				ret = frames.ToArray();
 				frames.Clear();
 			}
-			MidFrame[] result = ret.Where(x => x.FrameId == frameId).ToArray();
-			return result;
+			return ret.Where(x => x.FrameId == frameId).ToArray();
 		}
 
 		public static ResultData Connect(int svcN)

@@ -27,8 +27,7 @@ namespace obvilor
         {
             {
              string s = System.IO.File.ReadAllText(fileName);
-             T a      = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(s);
-             return a;
+             return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(s);
             }
         }
         internal static T JsonDeserialize<T>(string value)
