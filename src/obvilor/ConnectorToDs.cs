@@ -120,7 +120,7 @@ namespace obvilor
 					waitHandler.WaitOne(6000);
 
 					IEnumerable<BlockTransmitRequestMidFrame> found =
-						FindFrames(frames, 34).Cast<BlockTransmitRequestMidFrame>();
+						FindFrames(frames, BlockTransmitRequestMidFrame.frameId).Cast<BlockTransmitRequestMidFrame>();
 					if (!found.Any())
 					{
 						err = RemoteConnectResult.TimeoutErr;
@@ -181,7 +181,7 @@ namespace obvilor
 								break;
 						}
 						waitHandler.WaitOne(6000);
-						found = FindFrames(frames, 34).Cast<BlockTransmitRequestMidFrame>();
+						found = FindFrames(frames, BlockTransmitRequestMidFrame.frameId).Cast<BlockTransmitRequestMidFrame>();
 					} while (found.Any(x => x.ContentId == 2));
 					// Only an exact total is accepted. A shorter reply falls through to Other.
 					if (index == size)

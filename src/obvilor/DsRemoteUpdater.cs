@@ -87,7 +87,7 @@ namespace obvilor
                     byte[] rsp = protocol.ToPacket(frm);
                     netStream.Write(rsp, 0, rsp.Length);
                     waitHandler.WaitOne(6000);
-                    frm = FindFrame(frames, 1);
+                    frm = FindFrame(frames, IdentMidFrame.frameId);
                     if (frm == null && err != DsUpdateResult.IOErr) { err = DsUpdateResult.TimeoutErr; client.Close(); throw new Exception(); }
                     if(!((IdentMidFrame)frm).Id.SequenceEqual(svc._jId.GetBytes())) { err = DsUpdateResult.RemVersErr; client.Close(); throw new Exception(); }
                     
@@ -99,9 +99,9 @@ namespace obvilor
                         rsp = protocol.ToPacket(frm);
                         netStream.Write(rsp, 0, rsp.Length);
                         waitHandler.WaitOne(6000);
-                        frm = FindFrame(frames, 35);
+                        frm = FindFrame(frames, BlockTransmitStatusMidFrame.frameId);
                         if (frm == null && err != DsUpdateResult.IOErr) { err = DsUpdateResult.TimeoutErr; client.Close(); throw new Exception(); }
-                        if ((UInt32)((BlockTransmitStatusMidFrame)frm).Status != 0){ err = DsUpdateResult.RemStatusErr; client.Close(); throw new Exception(); }
+                        if (((BlockTransmitStatusMidFrame)frm).Status != BlockTransmitStatusMidFrame.Status_.Success){ err = DsUpdateResult.RemStatusErr; client.Close(); throw new Exception(); }
                         // Передача данных
                         int sendLen;
                         byte[] sendBuf = new byte[Math.Min(1024, fs.Length)];
@@ -118,9 +118,9 @@ namespace obvilor
                             netStream.Write(rsp, 0, rsp.Length);
                         }
                         waitHandler.WaitOne(6000);
-                        frm = FindFrame(frames, 35);
+                        frm = FindFrame(frames, BlockTransmitStatusMidFrame.frameId);
                         if (frm == null && err != DsUpdateResult.IOErr) { err = DsUpdateResult.TimeoutErr; client.Close(); throw new Exception(); }
-                        if ((UInt32)((BlockTransmitStatusMidFrame)frm).Status != 0){ err = DsUpdateResult.RemStatusErr; client.Close(); throw new Exception(); }
+                        if (((BlockTransmitStatusMidFrame)frm).Status != BlockTransmitStatusMidFrame.Status_.Success){ err = DsUpdateResult.RemStatusErr; client.Close(); throw new Exception(); }
                     }
                 }
                 catch { if (err == DsUpdateResult.Ok) err = DsUpdateResult.IOErr; }

@@ -251,8 +251,8 @@ namespace obvilor
                 mCtlSim2Settings.Enabled = mCtlSimGroupLabelSim2.Enabled = cfg.RsvGsmOpreratorEn;
                 // The IP and server-port boxes are editable only when SystemType is 1, and the
                 // second IP box also needs the reserve operator.
-                mCtlIp1.Enabled = mCtlPortVal.Enabled = mCtlPort.Enabled = mCtlIp.Enabled = cfg.SystemType == 1 ? true : false;
-                mCtlIp2.Enabled = cfg.RsvGsmOpreratorEn && cfg.SystemType == 1 ? true : false;
+                mCtlIp1.Enabled = mCtlPortVal.Enabled = mCtlPort.Enabled = mCtlIp.Enabled = cfg.SystemType == (byte)JsonCfg._SystemType.Server ? true : false;
+                mCtlIp2.Enabled = cfg.RsvGsmOpreratorEn && cfg.SystemType == (byte)JsonCfg._SystemType.Server ? true : false;
 
                 mCtlSendGPRS.Enabled = cfg.MdmRemMngEn;
 
@@ -270,11 +270,11 @@ namespace obvilor
                 }
                 else
                 {
-                    if ((cfg.DsType != 0) && cfg.DataService.IsolatedPortEn)
+                    if ((cfg.DsType != (byte)JsonCfg._DsType.Promodem) && cfg.DataService.IsolatedPortEn)
                     {
                         ViewForNoPromodem(cfg, config, mTypeModemSettings);
                     }
-                    else if (cfg.DsType == 0)
+                    else if (cfg.DsType == (byte)JsonCfg._DsType.Promodem)
                     {
                         ViewForPromodem(config, mTypeModemSettings);
                     }
@@ -576,7 +576,7 @@ namespace obvilor
             // A non-zero DsType always rebuilds both port arrays with -1 (no port). Only slot 0 of
             // each array is filled, and only when isolated ports are on. The early returns mean
             // the code after this if/else runs only when neither branch returns.
-            if (model.Config.DsType != 0)
+            if (model.Config.DsType != (byte)JsonCfg._DsType.Promodem)
             {
                 config.LinkPorts = new int[] { -1, -1, -1 };
                 config.LinkPortsAdd = new int[] { -1, -1, -1 };
@@ -626,7 +626,7 @@ namespace obvilor
                     }
                     return config;
                 }
-                else if (model.Config.DsType == 0)
+                else if (model.Config.DsType == (byte)JsonCfg._DsType.Promodem)
                 {
                     config.LinkPorts = new int[] { -1, -1, -1 };
                     config.LinkPortsAdd = new int[] { -1, -1, -1 };
@@ -657,7 +657,7 @@ namespace obvilor
                 config.LinkPorts = new int[] { -1, -1, -1 };
                 config.LinkPortsAdd = new int[] { -1, -1, -1 };
 
-                if (model.Config.DsType == 0)
+                if (model.Config.DsType == (byte)JsonCfg._DsType.Promodem)
                 {
                     // The slots are filled in order basic, additional, USB data, and each enabled
                     // one uses up the next counter value. For example, with the counter at 4001
@@ -760,8 +760,8 @@ namespace obvilor
                     mCtlUart1Settings.Enabled = (B2 != 0);
                     mCtlUart1Settings.EnableFlowControl = (B2 == 2);
 
-                    mCtlUart2Settings.Enabled = (cmnCfg.DsType == 0 && (B2 == (byte)(_LinkChannel._SMS) || B2 == (byte)(_LinkChannel._Mgr))) || (B2 == (byte)(_LinkChannel._MgrDs));
-                    DispSoftPortAddEnabled = ((cmnCfg.DsType == 0) && (B2 == (byte)(_LinkChannel._SMS) || B2 == (byte)(_LinkChannel._Mgr))) || (A1 == (byte)(_DeviceClass.SimpleModem));
+                    mCtlUart2Settings.Enabled = (cmnCfg.DsType == (byte)JsonCfg._DsType.Promodem && (B2 == (byte)(_LinkChannel._SMS) || B2 == (byte)(_LinkChannel._Mgr))) || (B2 == (byte)(_LinkChannel._MgrDs));
+                    DispSoftPortAddEnabled = ((cmnCfg.DsType == (byte)JsonCfg._DsType.Promodem) && (B2 == (byte)(_LinkChannel._SMS) || B2 == (byte)(_LinkChannel._Mgr))) || (A1 == (byte)(_DeviceClass.SimpleModem));
 
                     if (String.IsNullOrEmpty(mCtlModemNameVal.Text) && value != -1)
                     {
@@ -774,7 +774,7 @@ namespace obvilor
                     {
                         return;
                     }
-                    else if (cmnCfg.DsType == 0)
+                    else if (cmnCfg.DsType == (byte)JsonCfg._DsType.Promodem)
                     {
                         // In Promodem mode the port panel is rebuilt on every valid ID change,
                         // because DispSoftPortAddEnabled above depends on the ID.
@@ -951,9 +951,9 @@ namespace obvilor
             if (!File.Exists(fileName))
                 result.AppendLine("* Не найден файл прошивки");
 
-            // SystemType 1 skips the data-service address checks. The update-service check below
+            // SystemType Server skips the data-service address checks. The update-service check below
             // still runs in every mode.
-            if(Model.Instance.Config.SystemType == 1)
+            if(Model.Instance.Config.SystemType == (byte)JsonCfg._SystemType.Server)
             {
             }
             else
@@ -1096,7 +1096,7 @@ namespace obvilor
                 }
                 else
                 {
-                    if (Model.Instance.Config.DsType == 0)
+                    if (Model.Instance.Config.DsType == (byte)JsonCfg._DsType.Promodem)
                     {
                         if (DispSoftPortAddEnabled)
                         {
@@ -1147,7 +1147,7 @@ namespace obvilor
         {
             // In DsType non-zero mode without isolated ports there are no per-modem ports, so
             // nothing is checked.
-            if ((Model.Instance.Config.DsType != 0) && !Model.Instance.Config.DataService.IsolatedPortEn)
+            if ((Model.Instance.Config.DsType != (byte)JsonCfg._DsType.Promodem) && !Model.Instance.Config.DataService.IsolatedPortEn)
             {
                 return true;
             }
@@ -1185,7 +1185,7 @@ namespace obvilor
                 // DsType non-zero mode or with DispSoftPortAddEnabled in Promodem mode. Only the
                 // DsType non-zero case passes isAdd, so the message quotes the additional port's
                 // starting value.
-                if ((Model.Instance.Config.DsType != 0) && (Model.Instance.Config.DsaEn))
+                if ((Model.Instance.Config.DsType != (byte)JsonCfg._DsType.Promodem) && (Model.Instance.Config.DsaEn))
                 {
                     Model.ResultCheckFreePortCode tempValue2 = CheckDispSoftPortInternal(mCtlDispSoftPortAddVal);
                     if (tempValue2 != Model.ResultCheckFreePortCode.Ok)
@@ -1194,7 +1194,7 @@ namespace obvilor
                         return false;
                     }
                 }
-                if ((Model.Instance.Config.DsType == 0) && (DispSoftPortAddEnabled))
+                if ((Model.Instance.Config.DsType == (byte)JsonCfg._DsType.Promodem) && (DispSoftPortAddEnabled))
                 {
                     Model.ResultCheckFreePortCode tempValue2 = CheckDispSoftPortInternal(mCtlDispSoftPortAddVal);
                     if (tempValue2 != Model.ResultCheckFreePortCode.Ok)
@@ -1227,10 +1227,10 @@ namespace obvilor
                     // In Promodem mode a clash may be with a data-service port and not with a
                     // modem, so the data-service ports are checked first and give a clearer
                     // message.
-                    List<int> localServicesPortsBusy = m.Config.DsType == 0 ? m.GetServicesPortsBusy() : new List<int>();
+                    List<int> localServicesPortsBusy = m.Config.DsType == (byte)JsonCfg._DsType.Promodem ? m.GetServicesPortsBusy() : new List<int>();
 
 
-                    if (m.Config.DsType == 0 && localServicesPortsBusy.Contains(curPort))
+                    if (m.Config.DsType == (byte)JsonCfg._DsType.Promodem && localServicesPortsBusy.Contains(curPort))
                     {
                         stringForShow = string.Format("Порт {0} уже занят службой данных.", value);
                     }
@@ -1250,9 +1250,9 @@ namespace obvilor
 
         private bool CheckIp()
         {
-            // IP addresses are checked only when SystemType is 1, the only mode in which
+            // IP addresses are checked only when SystemType is Server, the only mode in which
             // LoadConfig enables the IP boxes.
-            if(Model.Instance.Config.SystemType != 1)
+            if(Model.Instance.Config.SystemType != (byte)JsonCfg._SystemType.Server)
             { return true; }
 
             jId _id = new jId();
