@@ -249,8 +249,8 @@ namespace obvilor
 
                 JsonCfg cfg = Model.Instance.Config;
                 mCtlSim2Settings.Enabled = mCtlSimGroupLabelSim2.Enabled = cfg.RsvGsmOpreratorEn;
-                // The IP and server-port boxes are editable only when SystemType is 1, and the
-                // second IP box also needs the reserve operator.
+                // The IP and server-port boxes are editable only when SystemType is Server, and
+                // the second IP box also needs the reserve operator.
                 mCtlIp1.Enabled = mCtlPortVal.Enabled = mCtlPort.Enabled = mCtlIp.Enabled = cfg.SystemType == (byte)JsonCfg._SystemType.Server ? true : false;
                 mCtlIp2.Enabled = cfg.RsvGsmOpreratorEn && cfg.SystemType == (byte)JsonCfg._SystemType.Server ? true : false;
 
@@ -573,9 +573,9 @@ namespace obvilor
             config.bDiagnostic = mCtlDiagVal.Checked;
 
             Model model = Model.Instance;
-            // A non-zero DsType always rebuilds both port arrays with -1 (no port). Only slot 0 of
-            // each array is filled, and only when isolated ports are on. The early returns mean
-            // the code after this if/else runs only when neither branch returns.
+            // A DsType other than Promodem always rebuilds both port arrays with -1 (no port). Only
+            // slot 0 of each array is filled, and only when isolated ports are on. The early
+            // returns mean the code after this if/else runs only when neither branch returns.
             if (model.Config.DsType != (byte)JsonCfg._DsType.Promodem)
             {
                 config.LinkPorts = new int[] { -1, -1, -1 };
@@ -951,8 +951,8 @@ namespace obvilor
             if (!File.Exists(fileName))
                 result.AppendLine("* Не найден файл прошивки");
 
-            // SystemType Server skips the data-service address checks. The update-service check below
-            // still runs in every mode.
+            // SystemType Server skips the data-service address checks. The update-service check
+            // below still runs in every mode.
             if(Model.Instance.Config.SystemType == (byte)JsonCfg._SystemType.Server)
             {
             }
