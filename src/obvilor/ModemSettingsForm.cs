@@ -1280,7 +1280,7 @@ namespace obvilor
         {
             string ip = mTextObj.ToString();
 
-            if (string.IsNullOrEmpty(ip) || ip.Equals("0.0.0.0"))
+            if (string.IsNullOrEmpty(ip) || ip.Equals(Model.IpEmpty))
             {
                 return Model.ResultCheckFreeIpCode.NotSet;
             }
