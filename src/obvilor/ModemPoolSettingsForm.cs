@@ -524,8 +524,7 @@ namespace obvilor
                 : Model.Instance.Config.DsAddConnectingRule.BegPort;
 
             var servicesPortsBusy = Model.Instance.GetServicesPortsBusy();
-            var resCheckPort = Model.Instance.CheckFreePort(newPort, dlrPort, beginPort, false, servicesPortsBusy);
-            return resCheckPort;
+            return Model.Instance.CheckFreePort(newPort, dlrPort, beginPort, false, servicesPortsBusy);
         }
 
         protected override void Dispose(bool disposing)
