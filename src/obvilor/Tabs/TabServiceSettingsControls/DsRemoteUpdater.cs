@@ -139,7 +139,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
                 // The wait result is ignored; success depends only on whether a matching frame is
                 // queued after up to 6 seconds.
                 waitHandler.WaitOne(6000);
-                IdentMidFrame identResp = (IdentMidFrame)FindFrame(frames, 0x1);
+                IdentMidFrame identResp = (IdentMidFrame)FindFrame(frames, IdentMidFrame.frameId);
                 if(identResp == null)
                 {
                     // Keep an IOErr from the reader thread instead of reporting it as a timeout.
@@ -167,7 +167,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
                     netStream.Write(reqBuf, 0, reqBuf.Length);
 
                     waitHandler.WaitOne(6000);                    
-                    BlockTransmitStatusMidFrame btsmf = (BlockTransmitStatusMidFrame)FindFrame(frames, 0x23);
+                    BlockTransmitStatusMidFrame btsmf = (BlockTransmitStatusMidFrame)FindFrame(frames, BlockTransmitStatusMidFrame.frameId);
                     if (btsmf == null)
                     {
                         if (err != DsUpdateResult.IOErr)
@@ -206,7 +206,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
                     waitHandler.WaitOne(6000);
                     // After all blocks are sent, a second status frame from the remote confirms
                     // the write.
-                    btsmf = (BlockTransmitStatusMidFrame)FindFrame(frames, 0x23);
+                    btsmf = (BlockTransmitStatusMidFrame)FindFrame(frames, BlockTransmitStatusMidFrame.frameId);
                     if (btsmf == null)
                     {
                         if (err != DsUpdateResult.IOErr)
