@@ -68,11 +68,11 @@ namespace obvilor.Tabs.TabServiceSettingsControls {
 
       public void ApplyConfig(ref JsonCfg.ConnectingRule config)
       {
-         // Replaces the caller's struct with a new one. Type is always 0, and a missing protocol
+         // Replaces the caller's struct with a new one. Type is always Socket, and a missing protocol
          // selection (-1) casts to 255.
          config = new JsonCfg.ConnectingRule
          {
-            Type        = 0,
+            Type        = JsonCfg.Connector.Socket,
             SockRole    = (Byte) (mCtlSockRoleServer.Checked ? 1 : 0),
             SockIp      = mCtlSockIp.Text,
             BegPort     = BegPort,
