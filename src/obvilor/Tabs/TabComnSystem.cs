@@ -249,7 +249,7 @@ namespace obvilor.Tabs {
         // The reboot-on-no-data timeout is shown only when the system type's numeric value is not
         // 0.
         mCtlMdmNoDataRebootTOVal.Visible = mCtlMdmNoDataRebootTODim.Visible =
-          mCtlMdmNoDataRebootTO.Visible = (uint)systemTypeMap[mCtlSystemTypeVal.SelectedIndex].SystemType != 0;
+          mCtlMdmNoDataRebootTO.Visible = systemTypeMap[mCtlSystemTypeVal.SelectedIndex].SystemType != JsonCfg._SystemType.Client;
         // The help button moves under the lowest visible group, so it does not overlap hidden
         // groups or leave a gap.
         mCtlHelpButton.Top = mCtlModemGroup.Top + mCtlModemGroup.Height + 10;
