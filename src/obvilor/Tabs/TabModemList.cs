@@ -1924,7 +1924,7 @@ namespace obvilor.Tabs
                     }
 
                     string dsaIp = "";
-                    if (Model.Instance.Config.DsType == 0)
+                    if (Model.Instance.Config.DsType == DataSenderType)
                     {
                         if (mdmCfg.LinkPorts[1] > 0)
                         {
@@ -2167,7 +2167,7 @@ namespace obvilor.Tabs
                 }
 
                 string dsaIp = "";
-                if (Model.Instance.Config.DsType == 0)
+                if (Model.Instance.Config.DsType == DataSenderType)
                 {
                     if (mdmCfg.LinkPorts[1] > 0)
                     {
