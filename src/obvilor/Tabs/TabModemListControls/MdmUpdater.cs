@@ -187,15 +187,15 @@ namespace obvilor.Tabs.TabModemListControls
                 }
                 tel = null;
 
-                writer.Write(cmnCfg.SystemType == 1 ? 0 : -1 /* CSA IP ADDR */);
+                writer.Write(cmnCfg.SystemType == (byte)JsonCfg._SystemType.Server ? 0 : -1 /* CSA IP ADDR */);
                 writer.Write((ushort)mdmCfg.ServerPort);
             
-                writer.Write(cmnCfg.SystemType == 1 ? 0 : IpToBin(cmnCfg.DataService.Ip));
+                writer.Write(cmnCfg.SystemType == (byte)JsonCfg._SystemType.Server ? 0 : IpToBin(cmnCfg.DataService.Ip));
                 writer.Write(cmnCfg.DataService.IsolatedPortEn ? (ushort)mdmCfg.LinkPorts[0] : cmnCfg.DataService.Port);
                 writer.Write(cmnCfg.RsvInetProviderEn ? IpToBin(cmnCfg.DataService.IpRsv) : 0);
                 writer.Write(cmnCfg.DataService.IsolatedPortEn ? (ushort)mdmCfg.LinkPorts[0] : cmnCfg.DataService.Port);
             
-                writer.Write(cmnCfg.SystemType == 1 ? 0 : IpToBin(cmnCfg.DataServiceAdd.Ip));
+                writer.Write(cmnCfg.SystemType == (byte)JsonCfg._SystemType.Server ? 0 : IpToBin(cmnCfg.DataServiceAdd.Ip));
                 writer.Write(cmnCfg.DataServiceAdd.IsolatedPortEn ? (ushort)mdmCfg.LinkPortsAdd[0] : cmnCfg.DataServiceAdd.Port);
                 writer.Write(cmnCfg.RsvInetProviderEn ? IpToBin(cmnCfg.DataServiceAdd.IpRsv) : 0);
                 writer.Write(cmnCfg.DataServiceAdd.IsolatedPortEn ? (ushort)mdmCfg.LinkPortsAdd[0] : cmnCfg.DataServiceAdd.Port);
@@ -210,8 +210,8 @@ namespace obvilor.Tabs.TabModemListControls
                 writer.Write((int)0);
                 writer.Write((ushort)0);
 
-                if (cmnCfg.SystemType == 0 || cmnCfg.SystemType == 1) DsType = 2;
-                else if (cmnCfg.SystemType == 2) DsType = 32;
+                if (cmnCfg.SystemType == (byte)JsonCfg._SystemType.Client || cmnCfg.SystemType == (byte)JsonCfg._SystemType.Server) DsType = 2;
+                else if (cmnCfg.SystemType == (byte)JsonCfg._SystemType.Callback) DsType = 32;
                 else DsType = 1;
 
                 writer.Write((byte)DsType);
@@ -281,9 +281,9 @@ namespace obvilor.Tabs.TabModemListControls
                 bitWriter.WriteBit(writer, 3, 2);
 
                 int mask = 1;
-                if (cmnCfg.DsType == 1) 
+                if (cmnCfg.DsType == (byte)JsonCfg._DsType.UserNoneAuthentication) 
                     mask = 0;
-                if (cmnCfg.DsType == 2) 
+                if (cmnCfg.DsType == (byte)JsonCfg._DsType.Authentication) 
                     mask = 2;
 
                 bitWriter.WriteBit(writer, mask, 3);
