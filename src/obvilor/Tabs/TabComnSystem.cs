@@ -104,7 +104,7 @@ namespace obvilor.Tabs {
 
       VisibleSettingsFromSystemType();
 
-      UpdateDenotationParameters((byte)cfg.DsType);
+      UpdateDenotationParameters(cfg.DsType);
 
       UpdateHwInfoWarning();
 

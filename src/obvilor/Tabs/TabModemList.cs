@@ -410,7 +410,7 @@ namespace obvilor.Tabs
                 {
                     if (!requiredModems.Any(x => x.uId == item.Id))
                     {
-                        deleteItems.Add((ModemListViewItem)item);
+                        deleteItems.Add(item);
                     }
                 }
                 if (deleteItems.Any())
@@ -1945,7 +1945,7 @@ namespace obvilor.Tabs
                     {
                         var simm = (int)mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost.TotalMinutes;
                         if (mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost.Seconds > 29) simm++;
-                        ttm = string.Format("{0:00}:{1:00}", (int)(simm / 60), (int)(simm - (simm / 60) * 60));
+                        ttm = string.Format("{0:00}:{1:00}", simm / 60, simm - (simm / 60) * 60);
                     }
 
                     string simNumber1 = "";

@@ -345,7 +345,7 @@ namespace obvilor.Tabs
         {
             // A DsType beyond the caption tables falls back to index 0, so an unknown type still
             // gets captions instead of an out-of-range error.
-            int idxConfigDsType = ((int)config.DsType < DenotationParameters.DsbName.Count()) ? (int)config.DsType : 0;
+            int idxConfigDsType = (config.DsType < DenotationParameters.DsbName.Count()) ? config.DsType : 0;
             mCtlDsbLabel.Text = config.AutoModemAny() ? DenotationParameters.DsbNameLogger : DenotationParameters.DsbName[idxConfigDsType];
             mCtlDsaLabel.Text = config.AutoModemAny() ? DenotationParameters.DsaNameLogger : DenotationParameters.DsaName[idxConfigDsType];
             mCtlSvcId.Text = DenotationParameters.SvcIdName[idxConfigDsType];

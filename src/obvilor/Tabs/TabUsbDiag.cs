@@ -377,7 +377,7 @@ namespace obvilor.Tabs
                 string str2 = str.Trim(new char[] { '\r', '\n', '\0' });
                 return new Tuple<bool, string>(true, string.Format("{0}\r\n", str2));
             }
-            return new Tuple<bool, string>(false, string.Format("{0} bytes:\r\n{1}", (object)data.Length, (object)data.LogBytes()));
+            return new Tuple<bool, string>(false, string.Format("{0} bytes:\r\n{1}", data.Length, data.LogBytes()));
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace obvilor.Tabs
         private void DevMonitorInfo(string value, Color clr)
         {
             DateTime dateTime = DateTime.Now;
-            string str = string.Format("{0}\r\n", (object)value);
+            string str = string.Format("{0}\r\n", value);
             mCtlMonitor.AppendText(str, clr, dateTime);
             SaveReportToFile(str, dateTime);
         }

@@ -304,7 +304,7 @@ namespace obvilor.Tabs.TabModemListControls
 
         public void StartListener()
         {
-            TcpListener tcpServer = new TcpListener(IPAddress.Parse("0.0.0.0"), (Int32)Model.Instance.Config.UpdateService.Port);
+            TcpListener tcpServer = new TcpListener(IPAddress.Parse("0.0.0.0"), Model.Instance.Config.UpdateService.Port);
 
             tcpServer.Start();
             tcpServer.BeginAcceptTcpClient(AcceptClient, tcpServer);

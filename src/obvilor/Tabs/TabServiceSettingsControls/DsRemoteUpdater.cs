@@ -76,7 +76,7 @@ namespace obvilor.Tabs.TabServiceSettingsControls
             NetworkStream netStream;
             try
             {
-                tcpClient.Connect(remoteAddr, (int)dsAll.PortCtl);
+                tcpClient.Connect(remoteAddr, dsAll.PortCtl);
                 netStream = tcpClient.GetStream();
             }
             catch
