@@ -998,7 +998,6 @@ namespace obvilor.Tabs
         /// </summary>
         private void mCtlModemList_DrawItem(object sender, DrawListViewItemEventArgs e)
         {
-            ListView lwSrc = (ListView)sender;
             var cfg = Model.Instance.Config;
             JsonModemCfg mdm;
             Model.Instance.ModemList.TryGetValue(((ModemListViewItem)e.Item).Id, out mdm);
@@ -1554,11 +1553,7 @@ namespace obvilor.Tabs
                             }
                             else
                             {
-                                DateTime? d = curTime;
-                                DateTime? l = mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost;
-                                TimeSpan? ts = d - l;
-
-                                TimeSpan currTimeIntervaLostlConnection = (TimeSpan)ts;
+                                TimeSpan currTimeIntervaLostlConnection = curTime - mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost.Value;
                                 mdmCfg.Statistic[i].Current.TimeIntervalConnectionLost += currTimeIntervaLostlConnection;
                                 mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost += currTimeIntervaLostlConnection;
                                 mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost = curTime;
@@ -2044,9 +2039,7 @@ namespace obvilor.Tabs
         private string GetModemFileName(JsonModemCfg config)
         {
             var name = String.Format("{0}.txt", config._Id.Id.ToString("X16"));
-            var fileName = Path.Combine(MdmUpdater.ModemLogRootPath, name);
-
-            return fileName;
+            return Path.Combine(MdmUpdater.ModemLogRootPath, name);
         }
 
         private void SaveModemEventsToFile(string fileName, List<string> lst)
@@ -2127,8 +2120,7 @@ namespace obvilor.Tabs
 
         private string GetInfoFileName()
         {
-            var fileName = Path.Combine(MdmUpdater.ExecPath, "IMEItable.txt");
-            return fileName;
+            return Path.Combine(MdmUpdater.ExecPath, "IMEItable.txt");
         }
 
         /// <summary>

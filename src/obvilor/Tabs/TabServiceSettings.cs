@@ -224,14 +224,12 @@ namespace obvilor.Tabs
 
         private static List<UnvisibleControls> GetUnvisibleControlsMng(JsonCfg config)
         {
-            var unvisibleControlsDs = new List<UnvisibleControls> { UnvisibleControls.IsolatedPortEn, };
-            return unvisibleControlsDs;
+            return new List<UnvisibleControls> { UnvisibleControls.IsolatedPortEn, };
         }
 
         private static List<DisableControls> GetDisableControlsMng(JsonCfg config)
         {
-            var disableControlsDs = new List<DisableControls>();
-            return disableControlsDs;
+            return new List<DisableControls>();
         }
 
         void DsaLoadConfig(JsonCfg config, List<UnvisibleControls> unvisibleControls, List<DisableControls> disableControls)
