@@ -300,10 +300,10 @@ namespace obvilor.Tabs
                     // Non-text chunks are shown as the bytes received. The decoded chunk ends the
                     // last piece; its re-encoding, with replacement bytes for invalid sequences, is
                     // swapped for the chunk itself. Pending text before it re-encodes unchanged.
-                    byte[] doop = Encoding.UTF8.GetBytes(strs[i]);
+                    byte[] shownBytes = Encoding.UTF8.GetBytes(strs[i]);
                     if (!is_utf8 && i == strsCount - 1)
-                        doop = doop.Take(doop.Length - Encoding.UTF8.GetByteCount(Encoding.UTF8.GetString(data))).Concat(data).ToArray();
-                    s = string.Format("{0} bytes: {1}", doop.Length, doop.LogBytes());
+                        shownBytes = shownBytes.Take(shownBytes.Length - Encoding.UTF8.GetByteCount(Encoding.UTF8.GetString(data))).Concat(data).ToArray();
+                    s = string.Format("{0} bytes: {1}", shownBytes.Length, shownBytes.LogBytes());
                     clr = Color.Black;
                 }
                 UpdateText(s, clr);
