@@ -73,13 +73,13 @@ namespace obvilor.Tabs.TabModemListControls
             // The polling period is the only value with a range check, from 10 to 3600 seconds
             // inclusive. The four threshold fields only have to parse, and their four-digit masks
             // keep them between 0 and 9999.
-            int tmp = 0;
-            if (!Int32.TryParse(mCtlCheckConnectStatusTimeoutVal.Text, out tmp))
+            int CheckConnectStatusTimeout = 0;
+            if (!Int32.TryParse(mCtlCheckConnectStatusTimeoutVal.Text, out CheckConnectStatusTimeout))
             {
                 MessageBox.Show(String.Format("Невалидное значение {0} в параметре '{1}'", mCtlCheckConnectStatusTimeoutVal.Text, mCtlCheckConnectStatusTimeout.Text), "Ошибка");
                 return false;
             }
-            if (tmp < 10 || tmp > 3600)
+            if (CheckConnectStatusTimeout < 10 || CheckConnectStatusTimeout > 3600)
             {
                 MessageBox.Show(String.Format("Значение {0} вне диапазона [10-3600] в параметре '{1}'", mCtlCheckConnectStatusTimeoutVal.Text, mCtlCheckConnectStatusTimeout.Text), "Ошибка");
                 return false;
@@ -111,7 +111,7 @@ namespace obvilor.Tabs.TabModemListControls
             }
             // Nothing is written to csd until every field has passed, so a failed save leaves csd
             // unchanged.
-            csd.CheckConnectStatusTimeout = tmp;
+            csd.CheckConnectStatusTimeout = CheckConnectStatusTimeout;
             csd.FlagCountConnectionLost = mCtlCountConnectionLost.Checked;
             csd.FlagTimeConnectionLost = mCtlTimeConnectionLost.Checked;
             csd.WarnCountConnectionLost = WarnCountConnectionLost;
