@@ -387,7 +387,6 @@ namespace obvilor.Tabs
         private void RenewModemItemsViewInternal(bool needInvalidate, bool needClear)
         {
             Model model = Model.Instance;
-            JsonCfg cfg = Model.Instance.Config;
 
             // The top visible index is captured before any change so the scroll position can be
             // restored afterwards.
@@ -544,7 +543,6 @@ namespace obvilor.Tabs
         public void UpdatersStatus()
         {
             Model model = Model.Instance;
-            JsonCfg cfg = Model.Instance.Config;
 
             foreach (JsonModemCfg mdmCfg in model.ModemList.Values)
             {
@@ -1798,7 +1796,6 @@ namespace obvilor.Tabs
         private IEnumerable<JsonModemCfg> GetFilteredSortedModem()
         {
             Model model = Model.Instance;
-            JsonCfg cfg = Model.Instance.Config;
 
             var filteredModems = model.ModemList.Values.Where(x => PrintModemFiltered(x));
             var orderedModems = ViewModemOrdered(filteredModems);
@@ -2137,7 +2134,6 @@ namespace obvilor.Tabs
 
         private List<string> GetInfoToFile(IEnumerable<JsonModemCfg> modems)
         {
-            LoggerModeParameter lwip = Model.Instance.Config.GetLoggerModeParameter(SvcNumForConnectStatus);
             List<string> lst = new List<string>();
 
             foreach (var mdmCfg in modems)
