@@ -387,7 +387,6 @@ namespace obvilor.Tabs
         private void RenewModemItemsViewInternal(bool needInvalidate, bool needClear)
         {
             Model model = Model.Instance;
-            JsonCfg cfg = Model.Instance.Config;
 
             // The top visible index is captured before any change so the scroll position can be
             // restored afterwards.
@@ -410,7 +409,7 @@ namespace obvilor.Tabs
                 {
                     if (!requiredModems.Any(x => x.uId == item.Id))
                     {
-                        deleteItems.Add((ModemListViewItem)item);
+                        deleteItems.Add(item);
                     }
                 }
                 if (deleteItems.Any())
@@ -544,7 +543,6 @@ namespace obvilor.Tabs
         public void UpdatersStatus()
         {
             Model model = Model.Instance;
-            JsonCfg cfg = Model.Instance.Config;
 
             foreach (JsonModemCfg mdmCfg in model.ModemList.Values)
             {
@@ -998,7 +996,6 @@ namespace obvilor.Tabs
         /// </summary>
         private void mCtlModemList_DrawItem(object sender, DrawListViewItemEventArgs e)
         {
-            ListView lwSrc = (ListView)sender;
             var cfg = Model.Instance.Config;
             JsonModemCfg mdm;
             Model.Instance.ModemList.TryGetValue(((ModemListViewItem)e.Item).Id, out mdm);
@@ -1554,11 +1551,7 @@ namespace obvilor.Tabs
                             }
                             else
                             {
-                                DateTime? d = curTime;
-                                DateTime? l = mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost;
-                                TimeSpan? ts = d - l;
-
-                                TimeSpan currTimeIntervaLostlConnection = (TimeSpan)ts;
+                                TimeSpan currTimeIntervaLostlConnection = curTime - mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost.Value;
                                 mdmCfg.Statistic[i].Current.TimeIntervalConnectionLost += currTimeIntervaLostlConnection;
                                 mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost += currTimeIntervaLostlConnection;
                                 mdmCfg.Statistic[i].Current.DateTimeLastConnectionLost = curTime;
@@ -1803,7 +1796,6 @@ namespace obvilor.Tabs
         private IEnumerable<JsonModemCfg> GetFilteredSortedModem()
         {
             Model model = Model.Instance;
-            JsonCfg cfg = Model.Instance.Config;
 
             var filteredModems = model.ModemList.Values.Where(x => PrintModemFiltered(x));
             var orderedModems = ViewModemOrdered(filteredModems);
@@ -1924,7 +1916,7 @@ namespace obvilor.Tabs
                     }
 
                     string dsaIp = "";
-                    if (Model.Instance.Config.DsType == 0)
+                    if (Model.Instance.Config.DsType == DataSenderType)
                     {
                         if (mdmCfg.LinkPorts[1] > 0)
                         {
@@ -1945,7 +1937,7 @@ namespace obvilor.Tabs
                     {
                         var simm = (int)mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost.TotalMinutes;
                         if (mdmCfg.Statistic[i].Sum.TimeIntervalConnectionLost.Seconds > 29) simm++;
-                        ttm = string.Format("{0:00}:{1:00}", (int)(simm / 60), (int)(simm - (simm / 60) * 60));
+                        ttm = string.Format("{0:00}:{1:00}", simm / 60, simm - (simm / 60) * 60);
                     }
 
                     string simNumber1 = "";
@@ -2044,9 +2036,7 @@ namespace obvilor.Tabs
         private string GetModemFileName(JsonModemCfg config)
         {
             var name = String.Format("{0}.txt", config._Id.Id.ToString("X16"));
-            var fileName = Path.Combine(MdmUpdater.ModemLogRootPath, name);
-
-            return fileName;
+            return Path.Combine(MdmUpdater.ModemLogRootPath, name);
         }
 
         private void SaveModemEventsToFile(string fileName, List<string> lst)
@@ -2127,8 +2117,7 @@ namespace obvilor.Tabs
 
         private string GetInfoFileName()
         {
-            var fileName = Path.Combine(MdmUpdater.ExecPath, "IMEItable.txt");
-            return fileName;
+            return Path.Combine(MdmUpdater.ExecPath, "IMEItable.txt");
         }
 
         /// <summary>
@@ -2145,7 +2134,6 @@ namespace obvilor.Tabs
 
         private List<string> GetInfoToFile(IEnumerable<JsonModemCfg> modems)
         {
-            LoggerModeParameter lwip = Model.Instance.Config.GetLoggerModeParameter(SvcNumForConnectStatus);
             List<string> lst = new List<string>();
 
             foreach (var mdmCfg in modems)
@@ -2167,7 +2155,7 @@ namespace obvilor.Tabs
                 }
 
                 string dsaIp = "";
-                if (Model.Instance.Config.DsType == 0)
+                if (Model.Instance.Config.DsType == DataSenderType)
                 {
                     if (mdmCfg.LinkPorts[1] > 0)
                     {

@@ -300,10 +300,10 @@ namespace obvilor.Tabs
                     // Non-text chunks are shown as the bytes received. The decoded chunk ends the
                     // last piece; its re-encoding, with replacement bytes for invalid sequences, is
                     // swapped for the chunk itself. Pending text before it re-encodes unchanged.
-                    byte[] doop = Encoding.UTF8.GetBytes(strs[i]);
+                    byte[] shownBytes = Encoding.UTF8.GetBytes(strs[i]);
                     if (!is_utf8 && i == strsCount - 1)
-                        doop = doop.Take(doop.Length - Encoding.UTF8.GetByteCount(Encoding.UTF8.GetString(data))).Concat(data).ToArray();
-                    s = string.Format("{0} bytes: {1}", doop.Length, doop.LogBytes());
+                        shownBytes = shownBytes.Take(shownBytes.Length - Encoding.UTF8.GetByteCount(Encoding.UTF8.GetString(data))).Concat(data).ToArray();
+                    s = string.Format("{0} bytes: {1}", shownBytes.Length, shownBytes.LogBytes());
                     clr = Color.Black;
                 }
                 UpdateText(s, clr);
@@ -377,7 +377,7 @@ namespace obvilor.Tabs
                 string str2 = str.Trim(new char[] { '\r', '\n', '\0' });
                 return new Tuple<bool, string>(true, string.Format("{0}\r\n", str2));
             }
-            return new Tuple<bool, string>(false, string.Format("{0} bytes:\r\n{1}", (object)data.Length, (object)data.LogBytes()));
+            return new Tuple<bool, string>(false, string.Format("{0} bytes:\r\n{1}", data.Length, data.LogBytes()));
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace obvilor.Tabs
         private void DevMonitorInfo(string value, Color clr)
         {
             DateTime dateTime = DateTime.Now;
-            string str = string.Format("{0}\r\n", (object)value);
+            string str = string.Format("{0}\r\n", value);
             mCtlMonitor.AppendText(str, clr, dateTime);
             SaveReportToFile(str, dateTime);
         }
