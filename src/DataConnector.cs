@@ -410,7 +410,7 @@ public class VersionController
     private void InfoMessageShow(Version newConfig, Version newService, Version newFw, string info)
     {
         string messageView;
-        if (Model.Instance.Config.DsType == 0)
+        if (Model.Instance.Config.DsType == (byte)JsonCfg._DsType.Promodem)
         {
             messageView = string.Format("{0}:\r\n\t\tдоступна версия {1}\r\n\r\nСлужба GSMService:\r\n\t\tдоступна версия {2}\r\n\r\nПрошивка модема:\r\n\t\tдоступна  версия {3}\r\n\r\n{4}",
                 FactoryStylized.getTitleLabel(), newConfig, newService, newFw, info);
