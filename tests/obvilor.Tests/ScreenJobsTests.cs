@@ -161,28 +161,29 @@ namespace obvilor.Tests
                 form.Show();
                 Find(form, "mCtlModemIdVal").Text = id;
                 ((CheckBox)Find(Find(form, "mCtlSim1Settings"), "mCtlAutoApnEn")).Checked = true;
+                // Presses "Файл" and returns the text of the message box it shows.
+                string SendFile()
+                {
+                    string shown = null;
+                    using (OnModal(box => { shown = Reach.Field<string>(box, "msgbox_text"); box.Close(); }))
+                        Call(form, "mCtlSend_Click", Find(form, "mCtlSendFile"), EventArgs.Empty);
+                    return shown;
+                }
 
                 // An ID that already has a file is refused, and nothing is sent.
                 File.WriteAllText(json, "{}");
-                string refused = null;
-                using (OnModal(box => { refused = Reach.Field<string>(box, "msgbox_text"); box.Close(); }))
-                    Call(form, "mCtlSend_Click", Find(form, "mCtlSendFile"), EventArgs.Empty);
-                Assert.Contains("уже существует", refused);
+                Assert.Contains("уже существует", SendFile());
                 File.Delete(json);
 
                 // With no firmware chosen the form names the missing file and writes no image.
                 Model.Instance.Config.FwFileName = null;
-                string missing = null;
-                using (OnModal(box => { missing = Reach.Field<string>(box, "msgbox_text"); box.Close(); }))
-                    Call(form, "mCtlSend_Click", Find(form, "mCtlSendFile"), EventArgs.Empty);
-                Assert.Contains("* Не найден файл прошивки", missing);
+                Assert.Contains("* Не найден файл прошивки", SendFile());
                 Assert.Empty(Directory.GetFiles(MdmUpdater.ConfigRootPath, id + "*.bin"));
 
                 foreach (var (fw, ss, size) in new[] { ("scr72.bin", 0x48, 435), ("scr80.bin", 0x50, 948) })
                 {
                     Model.Instance.Config.FwFileName = fw;
-                    using (OnModal(box => box.Close()))
-                        Call(form, "mCtlSend_Click", Find(form, "mCtlSendFile"), EventArgs.Empty);
+                    SendFile();
                     var bin = File.ReadAllBytes(Path.Combine(MdmUpdater.ConfigRootPath, $"{id}{ss:X2}1.bin"));
                     Assert.Equal(size, bin.Length);
                     Assert.Equal(0xFF, bin.Sum(b => b) & 0xFF);
